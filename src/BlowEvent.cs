@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class BlowEvent : MonoBehaviour
+{
+	public AudioSource asource;
+	public int channel;
+	private float[] spectrum;
+	public int numSamples;
+	bool isReady;
+	string[] Dname;
+	void Start()
+	{
+		Debug.Log ("hiiiiiiiiiiii"+gameObject.name);
+
+		int i = 0;
+		Dname = new string[Microphone.devices.Length];
+		foreach (string device in Microphone.devices)
+		{			
+			Dname[i] = device;
+			i++;
+			Debug.Log(Dname[0]);
+		}
+
+		spectrum = new float[numSamples];
+
+		RecordSound(); 
+
+	}
+	void Update()
+	{
+
+		if (isReady)
+		{
+			asource.GetSpectrumData(spectrum,channel, FFTWindow.Rectangular);
+
+			for (int i = 0; i < 255; i++) {
+				if(spectrum[i]>.2f)
+				{
+					Debug.Log("success");
+
+				}						
+			}
+
+
+
+
+		}
+
+	}
+
+	public void RecordSound() 
+	{
+		isReady = false;
+		asource.clip = Microphone.Start(Dname[0], false, 1, 44100);                     
+		Invoke("NowPlay", 0.5f);
+	}
+	void NowPlay()
+	{
+		Microphone.End(Dname[0]);
+		asource.Play();
+		isReady = true;
+		Invoke("RecordSound", 0.5f);
+	}
+
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+using HedgehogTeam.EasyTouch;
+
+public class ETWindow : MonoBehaviour{
+
+	bool drag = false;
+
+
+	void OnEnable(){
+		// Subscribe to the events
+		EasyTouch.On_TouchDown += On_TouchDown;
+		EasyTouch.On_TouchStart += On_TouchStart;
+	}
+
+	/// <summary>
+	/// Handlers are removed only on destroy, so they stay subscribed while the object is disabled.
+	/// </summary>
+	void OnDestroy(){
+		// Unsubscribe
+		EasyTouch.On_TouchDown -= On_TouchDown;
+		EasyTouch.On_TouchStart -= On_TouchStart;
+	}
+
+	// Event function
+	void On_TouchStart( Gesture gesture){
+		// Cleared on every new touch so that a touch starting elsewhere never drags this window.
+		drag = false;
+
+		if (gesture.isOverGui){
+			if (gesture.pickedUIElement == gameObject || gesture.pickedUIElement.transform.IsChildOf( transform)){
+				// Moves the window to the end of its parent's children, so it draws above its
+				// siblings.
+				transform.SetAsLastSibling();
+				drag = true;
+			}
+		}
+	}
+
+	// Event function
+	void On_TouchDown( Gesture gesture){
+		if (gesture.isOverGui){
+            if (gesture.pickedUIElement == gameObject || gesture.pickedUIElement.transform.IsChildOf(transform)){
+                if (drag){
+                    transform.position += (Vector3)gesture.deltaPosition;
+                }
+			}
+		}
+	}
+
+}
