@@ -112,6 +112,7 @@ public class AdvertiseMent : MonoBehaviour {
 	}
 
 	public void OnRewardButtonClick(){
+		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		if (rewardBasedVideo.IsLoaded()) {
 			Debug.Log("Tapped Reward Video");
 		}

@@ -59,8 +59,8 @@ public class Facebookconnect : MonoBehaviour
             if (PlayerPrefs.GetInt("FbDone", 3) == 2)
             {
                 fbLoginButton1.SetActive(false);
-                emailid = PlayerPrefs.GetString("UserEmilId");
-                userNamefb = PlayerPrefs.GetString("UserName");
+                emailid = PlayerPrefs.GetString("User_Email");
+                userNamefb = PlayerPrefs.GetString("USERNAME");
             }
             if (PlayerPrefs.GetInt("LikeUsDone", 0) == 0)
             {
@@ -74,8 +74,8 @@ public class Facebookconnect : MonoBehaviour
             {
                 fbLoginButton1.SetActive(false);
                 fbLoginButton2.SetActive(false);
-                emailid = PlayerPrefs.GetString("UserEmilId");
-                userNamefb = PlayerPrefs.GetString("UserName");
+                emailid = PlayerPrefs.GetString("User_Email");
+                userNamefb = PlayerPrefs.GetString("USERNAME");
             }
             if (PlayerPrefs.GetInt("LikeUsDone", 0) == 0)
             {

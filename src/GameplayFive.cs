@@ -1091,8 +1091,7 @@ public class GameplayFive : MonoBehaviour
     public void Level95RightAns()
     {
         hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.SetActive(true);
-        // This one reads node index level minus 2. While UnLockLevelNo is 97, that is node 95.
-        hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = hudRef.transform.GetComponent<IngameHudHandling>().RightAns.FirstChild.ChildNodes[PlayerPrefs.GetInt("UnLockLevelNo", 1) - 2].ChildNodes[0].InnerText;
+        hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = hudRef.transform.GetComponent<IngameHudHandling>().RightAns.FirstChild.ChildNodes[PlayerPrefs.GetInt("UnLockLevelNo", 1) - 1].ChildNodes[0].InnerText;
         PlayerPrefs.SetInt("UnLockLevelNo", 98);
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;

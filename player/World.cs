@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The scenes and prefabs the scripts expect the engine to hold, built in code with only the
+/// objects the scripts reach. Everything else is a blank placeholder.
+/// </summary>
+static class World
+{
+    static Texture2D blankArt;
+    static Sprite blankSprite;
+    static Font blankFont;
+
+    internal const string MainMenu = "MainMenu";
+    internal const string GamePlay = "GamePlay";
+
+    internal static void Register()
+    {
+        Host.Scenes[MainMenu] = (0, BuildMainMenu);
+        Host.Scenes[GamePlay] = (1, BuildGamePlay);
+        Resources.registered.Clear();
+        for (int n = 1; n <= 165; n++)
+        {
+            int level = n;
+            Resources.registered["Levels/" + n] = () => BuildLevel(level);
+        }
+        Resources.registered["SoundPrefab"] = () => new GameObject("SoundPrefab");
+    }
+
+    /// <summary>Which level class a level prefab carries (the scripts' case labels).</summary>
+    internal static Type LevelClass(int n)
+    {
+        if (n <= 21 || n == 25 || (n >= 27 && n <= 30)) return typeof(Gameplay);
+        if (n == 46 || (n >= 50 && n <= 57) || (n >= 59 && n <= 66)) return typeof(Gameplaythree);
+        if (n <= 49) return typeof(Gameplaytwo);
+        if (n == 58 || (n >= 67 && n <= 78) || (n >= 80 && n <= 86)) return typeof(GameplayFour);
+        if (n == 79 || (n >= 87 && n <= 97) || (n >= 102 && n <= 109) || n == 112) return typeof(GameplayFive);
+        if (n == 119 || (n >= 127 && n <= 145)) return typeof(Gameplayseven);
+        if (n >= 146) return typeof(Gameplayeight);
+        return typeof(GameplaySix);
+    }
+
+    internal static GameObject Make(string name, GameObject parent = null, bool active = true)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent.transform;
+        go.SetActive(active);
+        return go;
+    }
+
+    static GameObject BuildLevel(int n)
+    {
+        GameObject level = Make("Level" + n);
+        Component script = level.AddComponent(LevelClass(n));
+        if (n == 16) level.transform.GetChild(1).gameObject.AddComponent<UITwist>();
+        if (n == 53 || n == 54 || n == 89)
+        {
+            GameObject swipeArea = level.transform.GetChild(1).gameObject;
+            swipeArea.AddComponent<TwoSwipe>();
+            swipeArea.AddComponent<Button>();
+        }
+        if (n == 111) level.transform.GetChild(1).gameObject.AddComponent<UIWindow>();
+        Fill(script, null);
+        return level;
+    }
+
+    static void BuildMainMenu()
+    {
+        Make("StartUp").AddComponent<StartUp>();
+        Make("SendFBDataToFirebase").AddComponent<SendFBDataToFirebase>();
+        GoogleMobileAdsManager ads = Make("GoogleMobileAdsManager").AddComponent<GoogleMobileAdsManager>();
+        ads.loadAttempts = 3;
+        Make("AppodealWrapper").AddComponent<AppodealWrapper>();
+        Make("NativeShare").AddComponent<NativeShare>();
+        GameObject facebook = Make("Facebookconnect");
+        Fill(facebook.AddComponent<Facebookconnect>(), facebook);
+    }
+
+    static void BuildGamePlay()
+    {
+        GameObject canvas = Make("Canvas");
+        canvas.AddComponent<Canvas>();
+        Make("BackButton", canvas).AddComponent<Button>();
+        GameObject levelParent = Make("LevelParent", canvas);
+        GameObject hudObject = Make("HUD", canvas);
+        IngameHudHandling hud = hudObject.AddComponent<IngameHudHandling>();
+        hud.canRef = canvas;
+        hud.LevelParentRef = levelParent;
+        hud.timerTextRef = hudObject.transform.GetChild(2).gameObject.GetComponent<Text>();
+        hud.Musicref = Make("Music", canvas);
+        hud.BGmusicRef = hud.Musicref.transform.GetChild(0).gameObject;
+        hudObject.transform.GetChild(7).gameObject.SetActive(false);
+        hudObject.transform.GetChild(8).gameObject.SetActive(false);
+        Fill(hud, canvas);
+        foreach (string panel in HiddenPanels) ((GameObject)typeof(IngameHudHandling).GetField(panel).GetValue(hud)).SetActive(false);
+        GameObject facebook = Make("Facebookconnect");
+        Fill(facebook.AddComponent<Facebookconnect>(), facebook);
+        Make("ShowbannerAds").AddComponent<ShowbannerAds>();
+        Make("NativeShare").AddComponent<NativeShare>();
+    }
+
+    /// <summary>The HUD's panels and overlays, hidden until the game shows them.</summary>
+    internal static readonly string[] HiddenPanels =
+    {
+        "RightAnRef", "LevelCompleteref", "Levelfailed", "PauseScreenRef", "HintPanelRef", "flunkPanel", "rateUsPanel",
+        "CheatScreen", "CheateAskPanel", "SpecialIAPRef", "CreaditScreen", "removeAdsPopUp", "Ms3Cheat", "Ms11Cheat",
+        "SettingScreenRef", "Level6RightAnsRefBtn"
+    };
+
+    /// <summary>
+    /// Gives each empty public field of a script what a scene or prefab would have put there: blank
+    /// objects (under the holder, or outside the scene for a prefab), components on blank objects,
+    /// blank art, and arrays long enough for the indexes the code uses.
+    /// </summary>
+    internal static void Fill(Component script, GameObject holder)
+    {
+        for (Type type = script.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+            {
+                object value = field.GetValue(script);
+                if (value != null) continue;
+                if (field.FieldType.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType.GetElementType()))
+                {
+                    Array array = Array.CreateInstance(field.FieldType.GetElementType(), 20);
+                    for (int i = 0; i < array.Length; i++) array.SetValue(Blank(field.FieldType.GetElementType(), field.Name + i, holder), i);
+                    field.SetValue(script, array);
+                }
+                else if (typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType))
+                    field.SetValue(script, Blank(field.FieldType, field.Name, holder));
+            }
+    }
+
+    static object Blank(Type type, string name, GameObject holder)
+    {
+        if (type == typeof(Sprite)) return blankSprite ?? (blankSprite = Host.BuildPrefab(() => (Sprite)Activator.CreateInstance(typeof(Sprite), true)));
+        if (type == typeof(Font)) return blankFont ?? (blankFont = (Font)Activator.CreateInstance(typeof(Font), true));
+        if (type == typeof(Texture2D)) return blankArt ?? (blankArt = new Texture2D(2048, 1536));
+        if (type == typeof(GameObject)) return MakeHeld(name, holder);
+        if (typeof(Component).IsAssignableFrom(type)) return MakeHeld(name, holder).AddComponent(type);
+        return null;
+    }
+
+    static GameObject MakeHeld(string name, GameObject holder)
+    {
+        return holder == null ? Host.BuildPrefab(() => Make(name)) : Make(name, holder);
+    }
+}

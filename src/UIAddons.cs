@@ -1,0 +1,6 @@
+/// <summary>
+/// GameplayFive names this namespace in a using directive; nothing from it is used.
+/// </summary>
+namespace UIAddons
+{
+}

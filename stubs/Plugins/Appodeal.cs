@@ -1,0 +1,43 @@
+// Stand-in for the Appodeal ad wrapper (AppodealWrapper), an ad service: a blank banner and
+// blank interstitials, each reported in the log. Nothing reaches the network.
+using System.Collections;
+using UnityEngine;
+
+public class AppodealWrapper : MonoBehaviour
+{
+    public static AppodealWrapper SharedWrapper;
+    internal bool bannerShown;
+    internal int interstitialsShown;
+
+    void Awake()
+    {
+        if (SharedWrapper != null && SharedWrapper != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        SharedWrapper = this;
+        DontDestroyOnLoad(gameObject);
+    }
+
+    public IEnumerator LoadBanner()
+    {
+        Debug.Log("[appodeal] loading banner");
+        yield return null;
+        bannerShown = true;
+        Debug.Log("[appodeal] banner shown");
+    }
+
+    public void HideBanner()
+    {
+        if (!bannerShown) return;
+        bannerShown = false;
+        Debug.Log("[appodeal] banner hidden");
+    }
+
+    public void ShowInterstitial()
+    {
+        interstitialsShown++;
+        Debug.Log("[appodeal] interstitial shown");
+    }
+}

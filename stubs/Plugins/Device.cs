@@ -1,0 +1,80 @@
+// Stand-ins for the device plug-ins in the global namespace: the phone's battery
+// (BatteryLevelPlugin), notifications (LocalNotification), native dialogs (MobileNativeMessage)
+// and share sheet (NativeShare). Each answers from what the console player set.
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+public static class BatteryLevelPlugin
+{
+    internal static bool charging;
+
+    public static bool ischarging()
+    {
+        return charging;
+    }
+}
+
+public class LocalNotification
+{
+    public enum NotificationExecuteMode
+    {
+        Inexact = 0
+    }
+
+    internal class Scheduled
+    {
+        internal System.DateTime fireAt;
+        internal string title;
+        internal string message;
+    }
+
+    /// <summary>The notifications the phone holds, by id.</summary>
+    internal static readonly Dictionary<int, Scheduled> scheduled = new Dictionary<int, Scheduled>();
+
+    public static void SendNotification(int id, long delay, string title, string message, Color32 bgColor, bool sound = true, bool vibrate = true, bool lights = true, string bigIcon = "", NotificationExecuteMode executeMode = NotificationExecuteMode.Inexact)
+    {
+        scheduled[id] = new Scheduled { fireAt = System.DateTime.Now.AddSeconds(delay), title = title, message = message };
+        Debug.Log("[notification] " + id + " scheduled in " + delay + " s: " + title + " /" + message);
+    }
+
+    public static void CancelNotification(int id)
+    {
+        bool had = scheduled.Remove(id);
+        Debug.Log("[notification] " + id + (had ? " cancelled" : " was not scheduled"));
+    }
+}
+
+public class MobileNativeMessage
+{
+    internal static readonly List<string> shown = new List<string>();
+
+    public MobileNativeMessage(string title, string message)
+    {
+        shown.Add(title + ": " + message);
+        Debug.Log("[dialog] " + title + ": " + message);
+    }
+}
+
+public class NativeShare : MonoBehaviour
+{
+    public static NativeShare instance;
+    internal static readonly List<string> shared = new List<string>();
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    /// <summary>Hands the file to the share sheet; a missing file fails in the log, as the sheet would.</summary>
+    public void ShareIconWithText(string iconPath)
+    {
+        if (string.IsNullOrEmpty(iconPath) || !File.Exists(iconPath))
+        {
+            Debug.Log("[share] failed: no file at " + (iconPath ?? "(null)"));
+            return;
+        }
+        shared.Add(iconPath);
+        Debug.Log("[share] shared " + iconPath);
+    }
+}

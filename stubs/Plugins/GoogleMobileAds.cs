@@ -1,0 +1,302 @@
+// Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api), an ad service: a request
+// fills with a blank ad unless the console player turned filling off, and every event reaches
+// its handlers on the next frame. Nothing reaches the network.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    internal static class AdService
+    {
+        internal static bool fill = true;
+
+        /// <summary>Runs the handler on the next frame, as the plug-in hands events to the game's thread.</summary>
+        internal static void Later(Action action)
+        {
+            Host.Callbacks.Add(action);
+        }
+
+        internal static void Report(string what)
+        {
+            Debug.Log("[ads] " + what);
+        }
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message { get; set; }
+    }
+
+    public class Reward : EventArgs
+    {
+        internal string Type = "coins";
+        internal double Amount = 1;
+    }
+
+    public enum AdPosition
+    {
+        Top = 0
+    }
+
+    public enum Gender
+    {
+        Female = 2
+    }
+
+    public class AdSize
+    {
+        internal readonly int width;
+        internal readonly int height;
+
+        AdSize(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+
+        public static readonly AdSize Banner = new AdSize(320, 50);
+    }
+
+    public class AdRequest
+    {
+        internal readonly List<string> keywords = new List<string>();
+        internal readonly List<string> testDevices = new List<string>();
+        internal readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+        internal DateTime? birthday;
+        internal Gender? gender;
+        internal bool? childDirected;
+
+        AdRequest()
+        {
+        }
+
+        public class Builder
+        {
+            readonly AdRequest request = new AdRequest();
+
+            public Builder()
+            {
+            }
+
+            public Builder AddExtra(string key, string value)
+            {
+                request.extras[key] = value;
+                return this;
+            }
+
+            public Builder AddKeyword(string keyword)
+            {
+                request.keywords.Add(keyword);
+                return this;
+            }
+
+            public Builder AddTestDevice(string deviceId)
+            {
+                request.testDevices.Add(deviceId);
+                return this;
+            }
+
+            public Builder SetBirthday(DateTime birthday)
+            {
+                request.birthday = birthday;
+                return this;
+            }
+
+            public Builder SetGender(Gender gender)
+            {
+                request.gender = gender;
+                return this;
+            }
+
+            public Builder TagForChildDirectedTreatment(bool tagForChildDirectedTreatment)
+            {
+                request.childDirected = tagForChildDirectedTreatment;
+                return this;
+            }
+
+            public AdRequest Build()
+            {
+                return request;
+            }
+        }
+    }
+
+    public class BannerView
+    {
+        internal readonly string adUnitId;
+        internal bool loaded;
+        internal bool visible;
+        internal bool destroyedBanner;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        public BannerView(string adUnitId, AdSize adSize, AdPosition position)
+        {
+            this.adUnitId = adUnitId;
+            visible = true;
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            bool fills = AdService.fill;
+            AdService.Later(() =>
+            {
+                if (destroyedBanner) return;
+                if (fills)
+                {
+                    loaded = true;
+                    AdService.Report("banner loaded (" + adUnitId + ")");
+                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
+                }
+                else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            });
+        }
+
+        public void Show()
+        {
+            visible = true;
+            AdService.Report("banner shown" + (loaded ? "" : " (nothing loaded yet)"));
+        }
+
+        public void Hide()
+        {
+            visible = false;
+            AdService.Report("banner hidden");
+        }
+
+        public void Destroy()
+        {
+            visible = false;
+            loaded = false;
+            destroyedBanner = true;
+            AdService.Report("banner destroyed");
+        }
+    }
+
+    public class InterstitialAd
+    {
+        internal readonly string adUnitId;
+        bool loaded;
+        bool destroyedAd;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdClosed;
+
+        public InterstitialAd(string adUnitId)
+        {
+            this.adUnitId = adUnitId;
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            bool fills = AdService.fill;
+            AdService.Later(() =>
+            {
+                if (destroyedAd) return;
+                if (fills)
+                {
+                    loaded = true;
+                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
+                }
+                else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            });
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded && !destroyedAd;
+        }
+
+        /// <summary>Opens the blank ad; it closes on a later frame. An ad is shown once.</summary>
+        public void Show()
+        {
+            if (!IsLoaded()) return;
+            loaded = false;
+            AdService.Report("interstitial shown (" + adUnitId + ")");
+            AdService.Later(() =>
+            {
+                OnAdOpening?.Invoke(this, EventArgs.Empty);
+                AdService.Later(() => OnAdClosed?.Invoke(this, EventArgs.Empty));
+            });
+        }
+
+        public void Destroy()
+        {
+            destroyedAd = true;
+            loaded = false;
+        }
+    }
+
+    public class RewardBasedVideoAd
+    {
+        static RewardBasedVideoAd instance;
+        bool loaded;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdOpening;
+        public event EventHandler<EventArgs> OnAdStarted;
+        public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        RewardBasedVideoAd()
+        {
+        }
+
+        /// <summary>The one shared rewarded video object.</summary>
+        public static RewardBasedVideoAd Instance
+        {
+            get { return instance ?? (instance = new RewardBasedVideoAd()); }
+        }
+
+        internal static void Forget()
+        {
+            instance = null;
+        }
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            bool fills = AdService.fill;
+            AdService.Later(() =>
+            {
+                if (fills)
+                {
+                    loaded = true;
+                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
+                }
+                else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            });
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        /// <summary>Opens and starts the blank video, rewards the watcher, then closes, one frame apart.</summary>
+        public void Show()
+        {
+            if (!loaded) return;
+            loaded = false;
+            AdService.Report("rewarded video shown");
+            AdService.Later(() =>
+            {
+                OnAdOpening?.Invoke(this, EventArgs.Empty);
+                OnAdStarted?.Invoke(this, EventArgs.Empty);
+                AdService.Later(() =>
+                {
+                    OnAdRewarded?.Invoke(this, new Reward());
+                    AdService.Later(() => OnAdClosed?.Invoke(this, EventArgs.Empty));
+                });
+            });
+        }
+    }
+}
