@@ -38,6 +38,7 @@ focus on|off | quit        the app loses or regains focus, or quits
 state | prefs | help";
 
     readonly TextWriter output;
+    readonly List<GameObject> added = new List<GameObject>();
     bool touching;
 
     internal Session(string prefsFile, string dataFolder, TextWriter output)
@@ -71,6 +72,10 @@ state | prefs | help";
         Microphone.level = 0f;
         AudioListener.volume = 1f;
         Application.openedUrls.Clear();
+        FB.photos.Clear();
+        NativeShare.shared.Clear();
+        MobileNativeMessage.shown.Clear();
+        EasyTouch.Up();
         UnityEngine.Debug.lines.Clear();
     }
 
@@ -213,11 +218,11 @@ state | prefs | help";
         int dot = target.LastIndexOf('.');
         Type type = ScriptType(target.Substring(0, dot));
         string name = target.Substring(dot + 1);
-        // A button holds its target directly, so a script on a hidden object still answers.
-        MonoBehaviour script = Live<MonoBehaviour>(type) ?? Host.Scripts.FirstOrDefault(mb => type.IsInstanceOfType(mb) && !mb.destroyed);
-        if (script == null) throw new ArgumentException("no active " + type.Name + " in the scene");
         MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public).FirstOrDefault(m => m.Name == name);
         if (method == null) throw new ArgumentException(type.Name + " has no public method " + name);
+        // A button holds its target directly, so a script on a hidden object still answers.
+        MonoBehaviour script = Live<MonoBehaviour>(type) ?? Host.Scripts.FirstOrDefault(mb => type.IsInstanceOfType(mb) && !mb.destroyed);
+        if (script == null && !method.IsStatic) throw new ArgumentException("no active " + type.Name + " in the scene");
         ParameterInfo[] ps = method.GetParameters();
         object[] args = ps.Length == 0 ? null : new[] { Argument(ps[0].ParameterType, arg, name) };
         try
@@ -270,11 +275,13 @@ state | prefs | help";
                 if (parent.GetComponent<Canvas>() == null) parent.AddComponent<Canvas>();
             }
             GameObject go = World.Make(name, parent);
+            added.Add(go);
             Component script = go.AddComponent(type);
             if (script is LoadingPopUp)
             {
-                AudioSource music = World.Make("AudioSource").transform.GetChild(0).gameObject.GetComponent<AudioSource>();
-                music.Play();
+                GameObject holder = World.Make("AudioSource");
+                added.Add(holder);
+                holder.transform.GetChild(0).gameObject.GetComponent<AudioSource>().Play();
             }
             if (script is BlowEvent blow) blow.numSamples = 1024;
             World.Fill(script, go);
@@ -307,6 +314,21 @@ state | prefs | help";
         }
     }
 
+    /// <summary>What can be seen of an object added with "add".</summary>
+    static string Describe(GameObject go)
+    {
+        string text = go.name + (go.activeSelf ? "" : " (hidden)") + " at " + go.transform.position + " turned " + go.transform.eulerAngles;
+        if (go.transform.parent != null) text += " sibling " + go.transform.parent.children.IndexOf(go.transform);
+        foreach (Component c in go.components.Concat(go.transform.children.SelectMany(child => child.gameObject.components)))
+        {
+            if (c is AudioSource a) text += " sound " + (a.isPlaying && !a.paused ? "playing" : "paused");
+            if (c is Renderer r) text += " colour " + r.material.color;
+            if (c is Text t) text += " text alpha " + t.color.a.ToString("F2");
+            if (c is ScrollRect sr) text += " scroll " + sr.verticalNormalizedPosition.ToString("F3");
+        }
+        return text;
+    }
+
     /// <summary>The line printed after each command.</summary>
     internal string State()
     {
@@ -326,6 +348,10 @@ state | prefs | help";
                 + " | panels: " + (shown.Count == 0 ? "none" : string.Join(", ", shown))
                 + " | volume " + AudioListener.volume + ", music " + (music.isPlaying && !music.paused ? "playing" : "paused");
         }
+        foreach (GameObject go in added.Where(a => !a.destroyed)) line += " | " + Describe(go);
+        Facebookconnect facebook = Live<Facebookconnect>(typeof(Facebookconnect));
+        if (facebook != null)
+            line += " | fb login " + (facebook.fbLoginButton1.activeSelf ? "shown" : "hidden") + ", like " + (facebook.likeUsButton.activeSelf ? "shown" : "hidden");
         return line + " | UnLockLevelNo " + PlayerPrefs.GetInt("UnLockLevelNo", 1) + " | LifeValue " + PlayerPrefs.GetInt("LifeValue")
             + " | CurrentCheat " + PlayerPrefs.GetInt("CurrentCheat");
     }

@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -59,6 +60,8 @@ namespace UnityEngine
         /// <summary>Puts the whole world back to an empty, unloaded state (a fresh start of the player).</summary>
         internal static void Reset()
         {
+            foreach (GameObject go in Objects.ToArray())
+                if (go.transform.parent == null) DestroyNow(go);
             Objects.Clear();
             Scripts.Clear();
             Scenes.Clear();
@@ -470,6 +473,11 @@ namespace UnityEngine
             routines.Add(r);
             Advance(r);
             return new Coroutine();
+        }
+
+        internal static int RoutineCount(MonoBehaviour owner)
+        {
+            return routines.Count(r => r.owner == owner);
         }
 
         static void StopRoutines(MonoBehaviour owner)

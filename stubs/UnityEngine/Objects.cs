@@ -88,7 +88,7 @@ namespace UnityEngine
 
         public Transform transform { get { return (Transform)components[0]; } }
 
-        public bool activeSelf { get { return activeSelfState; } }
+        internal bool activeSelf { get { return activeSelfState; } }
 
         internal bool activeInHierarchy
         {

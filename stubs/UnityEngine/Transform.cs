@@ -60,12 +60,12 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation)
         {
-            position = position + rotation * translation;
+            position = position + Quaternion.Rotate(rotation, translation);
         }
 
         public void Rotate(Vector3 eulers)
         {
-            localRotation = localRotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
+            localRotation = Quaternion.Multiply(localRotation, Quaternion.Euler(eulers.x, eulers.y, eulers.z));
         }
 
         public Vector3 localPosition
@@ -94,8 +94,8 @@ namespace UnityEngine
 
         internal Quaternion rotation
         {
-            get { return parentTransform == null ? localRotationValue : parentTransform.rotation * localRotationValue; }
-            set { localRotationValue = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+            get { return parentTransform == null ? localRotationValue : Quaternion.Multiply(parentTransform.rotation, localRotationValue); }
+            set { localRotationValue = parentTransform == null ? value : Quaternion.Multiply(Quaternion.Inverse(parentTransform.rotation), value); }
         }
 
         public Vector3 eulerAngles
@@ -106,14 +106,14 @@ namespace UnityEngine
 
         internal Vector3 TransformPoint(Vector3 point)
         {
-            Vector3 inParent = localPositionValue + localRotationValue * Vector3.Scale(localScaleValue, point);
+            Vector3 inParent = localPositionValue + Quaternion.Rotate(localRotationValue, Vector3.Scale(localScaleValue, point));
             return parentTransform == null ? inParent : parentTransform.TransformPoint(inParent);
         }
 
         internal Vector3 InverseTransformPoint(Vector3 point)
         {
             Vector3 inParent = parentTransform == null ? point : parentTransform.InverseTransformPoint(point);
-            Vector3 unrotated = Quaternion.Inverse(localRotationValue) * (inParent - localPositionValue);
+            Vector3 unrotated = Quaternion.Rotate(Quaternion.Inverse(localRotationValue), inParent - localPositionValue);
             return new Vector3(Divide(unrotated.x, localScaleValue.x), Divide(unrotated.y, localScaleValue.y), Divide(unrotated.z, localScaleValue.z));
         }
 

@@ -1,0 +1,91 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 2: the levels of each level class, solved with the input a person gives, run to their next level.</summary>
+public class LevelTests
+{
+    [Theory]
+    [InlineData(8, 9, "call Gameplay.Level5FillBlank HUMAN", "call Gameplay.Level5FillBlank BEING", "call Gameplay.Level5RightAns")]
+    [InlineData(1, 2, "accel 0 3 0")]
+    [InlineData(16, 17, "touch level/1 400 800 600 800", "twist -90 9", "lift")]
+    [InlineData(61, 62, "call Gameplaythree.Level56FillBlank M", "call Gameplaythree.Level56FillBlank AP", "call Gameplaythree.Level56RightAns")]
+    [InlineData(53, 54, "touch level/1 400 800 600 800", "fingers 0 -300 5", "lift")]
+    [InlineData(67, 68, "press 540 960", "call GameplayFour.lv71Drag", "release 540 960")]
+    [InlineData(88, 89, "call GameplayFive.Level93FillBlank R", "call GameplayFive.Level93RightAns")]
+    [InlineData(89, 90, "touch level/1 400 800 600 800", "fingers 0 200 40", "lift", "frames 12")]
+    [InlineData(118, 119, "call GameplaySix.Level123FillBlank COFFEE", "call GameplaySix.Level123RightAns")]
+    [InlineData(110, 111, "heading 270", "heading 180", "heading 90", "heading 1", "heading 359", "heading 269", "heading 179")]
+    [InlineData(111, 112, "call GameplaySix.OnRightFingerDown", "drag level/1 0 250 5", "seconds 1.1")]
+    [InlineData(134, 135, "call Gameplayseven.Level137FillBlank DIABETES", "call Gameplayseven.Level137RightAns")]
+    [InlineData(127, 128, "orientation FaceDown", "seconds 0.3")]
+    public void RightAnswerShowsItsTextAndTheNextTapLoadsTheNextLevel(int level, int next, params string[] moves)
+    {
+        Play play = Play.AtLevel(level);
+        play.Do(moves);
+        Assert.Equal("Level " + level, play.Answer);
+        Assert.True(play.Hud.RightAnRef.activeSelf);
+        Assert.Equal(next, Play.Pref("UnLockLevelNo"));
+        Assert.False(play.Hud.isIQpause);
+
+        float before = play.Hud.CounterTime;
+        play.Do("click 5 5");
+        Assert.Equal(next.ToString(), play.Level);
+        Assert.Equal(next + " of 165", play.Hud.iqQuestionText.text);
+        Assert.True(play.Hud.isIQpause);
+        if (level != 1) Assert.InRange(play.Hud.CounterTime - before, 299.9f, 300f);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Theory]
+    [InlineData(12, 13, "call Gameplay.Level9AlarmTap", "call Gameplay.Level9AlarmTap", "call Gameplay.Level9AlarmTap", "call Gameplay.Level9AlarmTap")]
+    [InlineData(60, 61, "charging on", "seconds 8.1")]
+    [InlineData(80, 81, "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Level67PlusAlphabet",
+        "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Leve70RightAnswer")]
+    public void StageEndShowsTheCompletePanelAndRateUs(int level, int next, params string[] moves)
+    {
+        Play play = Play.AtLevel(level);
+        play.Do(moves);
+        Assert.Equal(next, Play.Pref("UnLockLevelNo"));
+        Assert.Contains("[appodeal] interstitial shown", play.Do("click 5 5"));
+        Assert.True(play.Hud.LevelCompleteref.activeSelf);
+        Assert.True(play.Hud.rateUsPanel.activeSelf);
+        Assert.False(play.Hud.gameObject.activeSelf);
+        Assert.Null(play.Level);
+
+        play.Do("call IngameHudHandling.OnLevelComplateplay", "frames 1");
+        Assert.Equal(next.ToString(), play.Level);
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void AlarmTapsTooSlowCostALife()
+    {
+        Play play = Play.AtLevel(12);
+        play.Do("call Gameplay.Level9AlarmTap", "seconds 2.1");
+        Assert.Equal(4, Play.Pref("LifeValue"));
+        Assert.Equal(12, Play.Pref("UnLockLevelNo"));
+    }
+
+    [Fact]
+    public void TwistReleasedAtAnotherAngleCostsALife()
+    {
+        Play play = Play.AtLevel(16);
+        play.Do("touch level/1 400 800 600 800", "twist 90 5", "lift");
+        Assert.Equal(4, Play.Pref("LifeValue"));
+        Assert.Equal(16, Play.Pref("UnLockLevelNo"));
+    }
+
+    [Fact]
+    public void SwipeUpDoesNotSolve53AndLevel54NeedsTwo()
+    {
+        Play play = Play.AtLevel(53);
+        play.Do("touch level/1 400 800 600 800", "fingers 0 300 5", "lift");
+        Assert.Equal(53, Play.Pref("UnLockLevelNo"));
+
+        play = Play.AtLevel(54);
+        play.Do("touch level/1 400 800 600 800", "fingers 0 300 5", "lift");
+        Assert.Equal(54, Play.Pref("UnLockLevelNo"));
+        play.Do("touch level/1 400 800 600 800", "fingers 0 300 5", "lift");
+        Assert.Equal(55, Play.Pref("UnLockLevelNo"));
+    }
+}

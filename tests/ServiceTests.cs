@@ -1,0 +1,181 @@
+using System.IO;
+using System.Linq;
+using Facebook.Unity;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 11 to 16 of shared/JOBS.md, and the rules they rest on.</summary>
+public class ServiceTests
+{
+    const string Account = "account 42 Ada Lovelace ada@example.com";
+
+    [Fact]
+    public void LoginFetchesTheProfileSavesItAndRewardsTheFirstLoginOnly()
+    {
+        Play play = new Play();
+        play.Do(Account, "call Facebookconnect.fblogin", "frames 4");
+        Assert.Equal("Ada", PlayerPrefs.GetString("USERNAME"));
+        Assert.Equal("ada@example.com", PlayerPrefs.GetString("User_Email"));
+        Assert.Equal(2, Play.Pref("FbDone"));
+        Assert.Equal(10, Play.Pref("CurrentCheat"));
+        Assert.Contains("fb login hidden", play.Do("state"));
+        string records = File.ReadAllText(Path.Combine(play.DataFolder, "online-database.jsonl"));
+        Assert.Contains("\"email\":\"ada@example.com\"", records);
+
+        play.Restart();
+        Assert.Equal("ada@example.com", Facebookconnect.fbConnenctInstance.emailid);
+        Assert.Contains("fb login hidden", play.Do("state"));
+        play.Do(Account, "call Facebookconnect.fblogin", "frames 4");
+        Assert.Equal(10, Play.Pref("CurrentCheat"));
+    }
+
+    [Fact]
+    public void CancelledLoginSavesNothing()
+    {
+        Play play = new Play();
+        play.Do("account none", "call Facebookconnect.fblogin", "frames 4");
+        Assert.False(FB.IsLoggedIn);
+        Assert.Equal(3, PlayerPrefs.GetInt("FbDone", 3));
+        Assert.Equal(0, Play.Pref("CurrentCheat"));
+        Assert.Contains("fb login shown", play.Do("state"));
+    }
+
+    [Fact]
+    public void ShareBegunSignedOutResumesAfterSignInAndRewardsOnce()
+    {
+        Play play = new Play();
+        string shared = play.Do(Account, "call Facebookconnect.ShareOnFB", "frames 4");
+        Assert.Contains("[dialog] Image: Shared Successfully!", shared);
+        Assert.Equal(12, Play.Pref("CurrentCheat"));
+        play.Do("call Facebookconnect.ShareOnFB", "frames 2");
+        Assert.Equal(12, Play.Pref("CurrentCheat"));
+        Assert.Equal(2, FB.photos.Count);
+        Assert.True(new FileInfo(FB.photos[0]).Length > 0);
+    }
+
+    [Fact]
+    public void ScorePostAndScreenshotShareUploadAndRewardOnce()
+    {
+        Play play = new Play();
+        play.Do(Account, "call Facebookconnect.fblogin", "frames 4");
+        play.Do("call Facebookconnect.PostScoreOnFB", "frames 2", "call Facebookconnect.PostScoreOnFB", "frames 2");
+        Assert.Equal(15, Play.Pref("CurrentCheat"));
+        Assert.Contains("[dialog] IQ: Shared Successfully!", play.Do("call Facebookconnect.ShareScoreOnFB", "frames 2"));
+        Assert.Equal(3, FB.photos.Count);
+        byte[] png = File.ReadAllBytes(FB.photos[2]);
+        Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4).ToArray());
+    }
+
+    [Fact]
+    public void BannerLoadsUntilAdsAreRemoved()
+    {
+        Play play = Play.AtLevel(24);
+        play.Do("frames 1");
+        Assert.True(AppodealWrapper.SharedWrapper.bannerShown);
+        PlayerPrefs.SetInt("adsremoved", 1);
+        Assert.Contains("[appodeal] banner hidden", play.Do("frames 1"));
+        play.Do("load GamePlay");
+        Assert.False(AppodealWrapper.SharedWrapper.bannerShown);
+    }
+
+    [Fact]
+    public void AdsManagerReportsInterstitialAndRewardedVideoEvents()
+    {
+        Play play = new Play();
+        string interstitial = play.Do("call GoogleMobileAdsManager.ShowInterstitial", "frames 3");
+        Assert.Contains("callback: LOADED", interstitial);
+        Assert.True(interstitial.IndexOf("callback: OPENED") < interstitial.IndexOf("callback: CLOSED"));
+
+        string video = play.Do("call GoogleMobileAdsManager.ShowRewardedVideo", "frames 4");
+        Assert.True(video.IndexOf("callback: OPENED") < video.IndexOf("callback: REWARDED"));
+        Assert.Contains("callback: CLOSED", video);
+
+        Assert.Contains("[ads] banner shown", play.Do("call GoogleMobileAdsManager.ShowBanner"));
+        Assert.Contains("[ads] banner hidden", play.Do("call GoogleMobileAdsManager.HideBanner"));
+        Assert.Contains("[ads] banner destroyed", play.Do("call GoogleMobileAdsManager.DestroyBanner"));
+    }
+
+    [Fact]
+    public void RewardedVideoRetriesLoadAttemptsTimesBeforeFailed()
+    {
+        Play play = new Play();
+        string failed = play.Do("adfill off", "call GoogleMobileAdsManager.ShowRewardedVideo", "frames 5");
+        Assert.Equal(3, failed.Split("HandleRewardBasedVideoFailedToLoad").Length - 1);
+        Assert.Equal(1, failed.Split("callback: FAILED").Length - 1);
+    }
+
+    [Fact]
+    public void AdvertiseMentShowsItsInterstitialOnceLoadedAndHandlesItsBanner()
+    {
+        Play play = new Play();
+        play.Do("adfill off", "add AdvertiseMent", "call AdvertiseMent.showSimpleVideo", "seconds 2");
+        Assert.Contains("Simple Video Calling InvokeRepeat", play.Do("adfill on", "seconds 2.1"));
+        Assert.DoesNotContain("Simple Video Calling", play.Do("seconds 2"));
+
+        Assert.Contains("HandleAdLoaded event received.", play.Do("call AdvertiseMent.RequestBanner", "frames 1"));
+        Assert.Contains("[ads] banner hidden", play.Do("call AdvertiseMent.hideBanner"));
+        play.Do("call AdvertiseMent.OnRewardButtonClick");
+        Assert.Empty(Host.Errors);
+    }
+
+    [Fact]
+    public void IconIsSavedAndShared()
+    {
+        Play play = new Play();
+        play.Do("add ShareIcon", "frames 1");
+        string icon = Path.Combine(play.DataFolder, "SavedIcon.png");
+        Assert.True(File.Exists(icon));
+        Assert.Contains("[share] shared " + icon, play.Do("call ShareIcon.ClickToShareIcon"));
+    }
+
+    [Fact]
+    public void TwoFingerTapsRecolourAndWindowsDragToTheFront()
+    {
+        Play play = new Play();
+        play.Do("add TwoTapMe", "add TwoDoubleTapMe");
+        Color white = new Color(1f, 1f, 1f, 1f);
+        play.Do("touch TwoDoubleTapMe 10 10 30 10", "lift");
+        Assert.Equal(white, GameObject.Find("TwoDoubleTapMe").GetComponent<Renderer>().material.color);
+        play.Do("touch TwoDoubleTapMe 10 10 30 10", "lift", "touch TwoTapMe 10 10 30 10", "lift");
+        Assert.NotEqual(white, GameObject.Find("TwoDoubleTapMe").GetComponent<Renderer>().material.color);
+        Assert.NotEqual(white, GameObject.Find("TwoTapMe").GetComponent<Renderer>().material.color);
+
+        play.Do("add ETWindow ui", "add ETWindow ui", "touch UI/0 100 100", "fingers 50 20 2", "lift");
+        Transform ui = GameObject.Find("UI").transform;
+        Assert.Equal(new Vector3(50f, 20f, 0f), ui.GetChild(1).position);
+
+        play.Do("add UICompatibility", "call UICompatibility.SetCompatibility on");
+        Assert.True(HedgehogTeam.EasyTouch.EasyTouch.uiCompatibility);
+    }
+
+    [Fact]
+    public void LoudMicrophoneIsDetectedAsABlow()
+    {
+        Play play = new Play();
+        Assert.DoesNotContain("success", play.Do("add BlowEvent", "mic 0.1", "seconds 2"));
+        Assert.Contains("success", play.Do("mic 0.9", "seconds 2"));
+    }
+
+    [Fact]
+    public void SmallBehavioursRunEachFrame()
+    {
+        Play play = new Play();
+        play.Do("add Rotate", "seconds 1");
+        Assert.InRange(GameObject.Find("Rotate").transform.eulerAngles.y, 99f, 103f);
+
+        play.Do("add CreditsRoll", "frames 10");
+        Assert.InRange(GameObject.Find("CreditsRoll").GetComponent<CreditsRoll>().cr.verticalNormalizedPosition, 0.98f, 0.995f);
+
+        play.Do("add LoadingPopUp", "call LoadingPopUp.PlayAudio");
+        Assert.True(GameObject.Find("AudioSource").transform.GetChild(0).GetComponent<AudioSource>().paused);
+
+        play.Do("add FbShareTextHandel", "seconds 2.1");
+        Assert.Null(GameObject.Find("FbShareTextHandel"));
+
+        play.Do("add AF_Sample_BGScript", "call AF_Sample_BGScript.pressed", "frames 1");
+        AF_Sample_BGScript script = GameObject.Find("AF_Sample_BGScript").GetComponent<AF_Sample_BGScript>();
+        Assert.Equal(1, Host.RoutineCount(script));
+        play.Do("seconds 3.6");
+        Assert.Equal(0, Host.RoutineCount(script));
+    }
+}
