@@ -13,6 +13,7 @@ public class LevelTests
     [InlineData(67, 68, "press 540 960", "call GameplayFour.lv71Drag", "release 540 960")]
     [InlineData(88, 89, "call GameplayFive.Level93FillBlank R", "call GameplayFive.Level93RightAns")]
     [InlineData(89, 90, "touch level/1 400 800 600 800", "fingers 0 200 40", "lift", "frames 12")]
+    [InlineData(97, 98, "accel 0 3 0", "seconds 0.6")]
     [InlineData(118, 119, "call GameplaySix.Level123FillBlank COFFEE", "call GameplaySix.Level123RightAns")]
     [InlineData(110, 111, "heading 270", "heading 180", "heading 90", "heading 1", "heading 359", "heading 269", "heading 179")]
     [InlineData(111, 112, "call GameplaySix.OnRightFingerDown", "drag level/1 0 250 5", "seconds 1.1")]

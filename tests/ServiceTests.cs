@@ -146,6 +146,16 @@ public class ServiceTests
 
         play.Do("add UICompatibility", "call UICompatibility.SetCompatibility on");
         Assert.True(HedgehogTeam.EasyTouch.EasyTouch.uiCompatibility);
+
+        play = Play.AtLevel(111);
+        GameObject window = Session.Resolve("level/1");
+        float top = window.transform.position.y;
+        Session.Resolve("level/3");
+        play.Do("drag level/1 0 -80 2");
+        Assert.Equal(window.transform, window.transform.parent.GetChild(window.transform.parent.childCount - 1));
+        Assert.Equal(top, window.transform.position.y);
+        play.Do("call GameplaySix.OnRightFingerDown", "drag level/3 0 -80 2");
+        Assert.Equal(top - 80f, window.transform.position.y);
     }
 
     [Fact]

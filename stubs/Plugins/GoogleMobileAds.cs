@@ -75,10 +75,6 @@ namespace GoogleMobileAds.Api
         {
             readonly AdRequest request = new AdRequest();
 
-            public Builder()
-            {
-            }
-
             public Builder AddExtra(string key, string value)
             {
                 request.extras[key] = value;

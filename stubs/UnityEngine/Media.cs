@@ -20,6 +20,8 @@ namespace UnityEngine
         internal readonly int width;
         internal readonly int height;
         internal Color32[] pixels;
+        internal TextureFormat format;
+        internal int uploads;
 
         public Texture2D(int width, int height)
         {
@@ -31,6 +33,7 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
             : this(width, height)
         {
+            format = textureFormat;
         }
 
         internal Texture2D Copy()
@@ -64,8 +67,10 @@ namespace UnityEngine
             return (byte)Math.Round(Mathf.Clamp01(value) * 255f);
         }
 
+        /// <summary>There is no graphics card to upload to: the pixels stay here, and uploads are counted.</summary>
         public void Apply()
         {
+            uploads++;
         }
 
         /// <summary>Copies from the screen, which nothing draws on here: the area read becomes black.</summary>
@@ -296,10 +301,6 @@ namespace UnityEngine
     {
         internal readonly System.Collections.Generic.Dictionary<string, string> fields = new System.Collections.Generic.Dictionary<string, string>();
         internal readonly System.Collections.Generic.List<(string field, byte[] contents, string fileName)> files = new System.Collections.Generic.List<(string, byte[], string)>();
-
-        public WWWForm()
-        {
-        }
 
         public void AddBinaryData(string fieldName, byte[] contents, string fileName)
         {

@@ -221,8 +221,5 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
-        public WaitForEndOfFrame()
-        {
-        }
     }
 }
