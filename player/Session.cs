@@ -93,9 +93,13 @@ state | prefs | help";
         {
             if (!Execute(w)) return false;
         }
-        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is InvalidOperationException)
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is OverflowException)
         {
             output.WriteLine("? " + e.Message + " (help lists the commands)");
+        }
+        catch (Exception e)
+        {
+            Host.Report(e);
         }
         output.WriteLine(State());
         return true;
@@ -231,7 +235,7 @@ state | prefs | help";
         }
         catch (TargetInvocationException e)
         {
-            Host.Report(e.InnerException);
+            Host.Report(e.InnerException ?? e);
         }
     }
 

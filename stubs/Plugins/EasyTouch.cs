@@ -64,6 +64,17 @@ namespace HedgehogTeam.EasyTouch
         static Vector2 lastTwoFingerTapAt;
         static float lastTwoFingerTapTime = -10f;
 
+        /// <summary>Hands the gesture to each subscriber; a subscriber's exception is logged, as the engine logs it.</summary>
+        static void Raise(Delegate handlers, Gesture gesture)
+        {
+            if (handlers == null) return;
+            foreach (Delegate handler in handlers.GetInvocationList())
+            {
+                try { handler.DynamicInvoke(gesture); }
+                catch (System.Reflection.TargetInvocationException e) { Host.Report(e.InnerException ?? e); }
+            }
+        }
+
         public static void SetUICompatibily(bool value)
         {
             uiCompatibility = value;
@@ -108,7 +119,7 @@ namespace HedgehogTeam.EasyTouch
             moved = false;
             swiping = false;
             startCentre = Average();
-            if (fingers.Length == 1) On_TouchStart?.Invoke(Make(Vector2.zero));
+            if (fingers.Length == 1) Raise(On_TouchStart, Make(Vector2.zero));
         }
 
         /// <summary>Every finger moves by the offset; a second finger's own offset turns the pair (a twist).</summary>
@@ -120,7 +131,7 @@ namespace HedgehogTeam.EasyTouch
             for (int i = 0; i < fingers.Length; i++) fingers[i] = new Vector2(fingers[i].x + delta.x, fingers[i].y + delta.y);
             if (fingers.Length == 1)
             {
-                On_TouchDown?.Invoke(Make(delta));
+                Raise(On_TouchDown, Make(delta));
                 return;
             }
             if (twistDegrees != 0f)
@@ -133,30 +144,30 @@ namespace HedgehogTeam.EasyTouch
                 fingers[1] = new Vector2(centre.x + rx, centre.y + ry);
                 Gesture twist = Make(delta);
                 twist.twistAngle = twistDegrees;
-                On_Twist?.Invoke(twist);
+                Raise(On_Twist, twist);
                 return;
             }
             Gesture swipe = Make(delta);
             if (!swiping)
             {
                 swiping = true;
-                On_SwipeStart2Fingers?.Invoke(swipe);
+                Raise(On_SwipeStart2Fingers, swipe);
             }
-            On_Swipe2Fingers?.Invoke(swipe);
+            Raise(On_Swipe2Fingers, swipe);
         }
 
         internal static void Up()
         {
             if (fingers.Length == 2)
             {
-                if (swiping) On_SwipeEnd2Fingers?.Invoke(Make(Sub(Average(), startCentre)));
+                if (swiping) Raise(On_SwipeEnd2Fingers, Make(Sub(Average(), startCentre)));
                 else if (!moved)
                 {
                     Vector2 at = Average();
-                    On_SimpleTap2Fingers?.Invoke(Make(Vector2.zero));
+                    Raise(On_SimpleTap2Fingers, Make(Vector2.zero));
                     if (UnityEngine.Time.time - lastTwoFingerTapTime <= DoubleTapSeconds && Dist(at, lastTwoFingerTapAt) <= DoubleTapDistance)
                     {
-                        On_DoubleTap2Fingers?.Invoke(Make(Vector2.zero));
+                        Raise(On_DoubleTap2Fingers, Make(Vector2.zero));
                         lastTwoFingerTapTime = -10f;
                     }
                     else

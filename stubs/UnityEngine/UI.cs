@@ -1,5 +1,6 @@
-// Stand-in for Unity's UI components (UnityEngine.UI) and event system (UnityEngine.EventSystems):
-// plain state; the console player delivers pointer presses and drags.
+// Stand-in for Unity's UI components (UnityEngine.UI), event system (UnityEngine.EventSystems) and
+// scene manager (UnityEngine.SceneManagement): plain state; the console player delivers pointer
+// presses and drags and builds the scenes.
 namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
