@@ -71,12 +71,8 @@ state | prefs | help";
         BatteryLevelPlugin.charging = false;
         Microphone.level = 0f;
         AudioListener.volume = 1f;
-        Application.openedUrls.Clear();
         FB.photos.Clear();
-        NativeShare.shared.Clear();
-        MobileNativeMessage.shown.Clear();
         EasyTouch.Up();
-        UnityEngine.Debug.lines.Clear();
     }
 
     internal void Frames(int count)

@@ -135,7 +135,7 @@ static class World
 
     static object Blank(Type type, string name, GameObject holder)
     {
-        if (type == typeof(Sprite)) return blankSprite ?? (blankSprite = Host.BuildPrefab(() => (Sprite)Activator.CreateInstance(typeof(Sprite), true)));
+        if (type == typeof(Sprite)) return blankSprite ?? (blankSprite = (Sprite)Activator.CreateInstance(typeof(Sprite), true));
         if (type == typeof(Font)) return blankFont ?? (blankFont = (Font)Activator.CreateInstance(typeof(Font), true));
         if (type == typeof(Texture2D)) return blankArt ?? (blankArt = new Texture2D(2048, 1536));
         if (type == typeof(GameObject)) return MakeHeld(name, holder);

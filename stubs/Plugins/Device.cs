@@ -47,11 +47,8 @@ public class LocalNotification
 
 public class MobileNativeMessage
 {
-    internal static readonly List<string> shown = new List<string>();
-
     public MobileNativeMessage(string title, string message)
     {
-        shown.Add(title + ": " + message);
         Debug.Log("[dialog] " + title + ": " + message);
     }
 }
@@ -59,7 +56,6 @@ public class MobileNativeMessage
 public class NativeShare : MonoBehaviour
 {
     public static NativeShare instance;
-    internal static readonly List<string> shared = new List<string>();
 
     void Awake()
     {
@@ -74,7 +70,6 @@ public class NativeShare : MonoBehaviour
             Debug.Log("[share] failed: no file at " + (iconPath ?? "(null)"));
             return;
         }
-        shared.Add(iconPath);
         Debug.Log("[share] shared " + iconPath);
     }
 }

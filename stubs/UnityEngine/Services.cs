@@ -108,12 +108,9 @@ namespace UnityEngine
     public static class Application
     {
         internal static string dataPath = Path.Combine(Path.GetTempPath(), "game-data");
-        internal static readonly List<string> openedUrls = new List<string>();
-
-        /// <summary>A device would open the page; here the address is logged and remembered.</summary>
+        /// <summary>A device would open the page; here the address is logged.</summary>
         public static void OpenURL(string url)
         {
-            openedUrls.Add(url);
             Debug.Log("OpenURL: " + url);
         }
 
@@ -257,14 +254,11 @@ namespace UnityEngine
 
     public static class Debug
     {
-        internal static readonly List<string> lines = new List<string>();
         internal static Ray lastRay;
 
         public static void Log(object message)
         {
-            string line = message == null ? "Null" : message.ToString();
-            lines.Add(line);
-            Host.Output.WriteLine(line);
+            Host.Output.WriteLine(message == null ? "Null" : message.ToString());
         }
 
         /// <summary>The editor's scene view is not drawn here; the ray is kept as the last one drawn.</summary>
