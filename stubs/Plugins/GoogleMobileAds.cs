@@ -17,6 +17,18 @@ namespace GoogleMobileAds.Api
             Host.Callbacks.Add(action);
         }
 
+        /// <summary>The answer to a load on the next frame: a blank ad, or "No fill" while filling is off.</summary>
+        internal static void Answer(Func<bool> dropped, Action loaded, Action<AdFailedToLoadEventArgs> failed)
+        {
+            bool fills = fill;
+            Later(() =>
+            {
+                if (dropped()) return;
+                if (fills) loaded();
+                else failed(new AdFailedToLoadEventArgs { Message = "No fill" });
+            });
+        }
+
         internal static void Report(string what)
         {
             Debug.Log("[ads] " + what);
@@ -139,18 +151,12 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            bool fills = AdService.fill;
-            AdService.Later(() =>
+            AdService.Answer(() => destroyedBanner, () =>
             {
-                if (destroyedBanner) return;
-                if (fills)
-                {
-                    loaded = true;
-                    AdService.Report("banner loaded (" + adUnitId + ")");
-                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
-                }
-                else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-            });
+                loaded = true;
+                AdService.Report("banner loaded (" + adUnitId + ")");
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            }, e => OnAdFailedToLoad?.Invoke(this, e));
         }
 
         public void Show()
@@ -192,17 +198,11 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            bool fills = AdService.fill;
-            AdService.Later(() =>
+            AdService.Answer(() => destroyedAd, () =>
             {
-                if (destroyedAd) return;
-                if (fills)
-                {
-                    loaded = true;
-                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
-                }
-                else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-            });
+                loaded = true;
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            }, e => OnAdFailedToLoad?.Invoke(this, e));
         }
 
         public bool IsLoaded()
@@ -260,16 +260,11 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            bool fills = AdService.fill;
-            AdService.Later(() =>
+            AdService.Answer(() => false, () =>
             {
-                if (fills)
-                {
-                    loaded = true;
-                    OnAdLoaded?.Invoke(this, EventArgs.Empty);
-                }
-                else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-            });
+                loaded = true;
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            }, e => OnAdFailedToLoad?.Invoke(this, e));
         }
 
         public bool IsLoaded()
