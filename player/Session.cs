@@ -97,6 +97,7 @@ state | prefs | help";
         {
             Host.Report(e);
         }
+        PlayerPrefs.Save();
         output.WriteLine(State());
         return true;
     }

@@ -403,7 +403,6 @@ namespace UnityEngine
             }
 
             Input.EndFrame();
-            PlayerPrefs.Save();
         }
 
         static void StartIfDue(MonoBehaviour mb)
