@@ -270,10 +270,10 @@ state | prefs | help";
         Host.Load(() =>
         {
             GameObject parent = null;
-            if (ui)
+            if (ui && (parent = GameObject.Find("UI")) == null)
             {
-                parent = GameObject.Find("UI") ?? World.Make("UI");
-                if (parent.GetComponent<Canvas>() == null) parent.AddComponent<Canvas>();
+                parent = World.Make("UI");
+                parent.AddComponent<Canvas>();
             }
             GameObject go = World.Make(name, parent);
             added.Add(go);

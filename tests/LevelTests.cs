@@ -34,7 +34,7 @@ public class LevelTests
         Assert.Equal(next + " of 165", play.Hud.iqQuestionText.text);
         Assert.True(play.Hud.isIQpause);
         if (level != 1) Assert.InRange(play.Hud.CounterTime - before, 299.9f, 300f);
-        Assert.Empty(Host.Errors);
+        Assert.DoesNotContain("Exception:", play.Log);
     }
 
     [Theory]
@@ -55,7 +55,7 @@ public class LevelTests
 
         play.Do("call IngameHudHandling.OnLevelComplateplay", "frames 1");
         Assert.Equal(next.ToString(), play.Level);
-        Assert.Empty(Host.Errors);
+        Assert.DoesNotContain("Exception:", play.Log);
     }
 
     [Fact]

@@ -22,6 +22,9 @@ sealed class Play
         return new Session(Path.Combine(folder, "prefs.json"), DataFolder, log);
     }
 
+    /// <summary>All that the runs printed.</summary>
+    internal string Log { get { return log.ToString(); } }
+
     internal string DataFolder { get { return Path.Combine(folder, "data"); } }
 
     /// <summary>Quits, then starts the player again on the same files.</summary>

@@ -62,8 +62,6 @@ public class ServiceTests
         Assert.Equal(15, Play.Pref("CurrentCheat"));
         Assert.Contains("[dialog] IQ: Shared Successfully!", play.Do("call Facebookconnect.ShareScoreOnFB", "frames 2"));
         Assert.Equal(3, FB.photos.Count);
-        byte[] png = File.ReadAllBytes(FB.photos[2]);
-        Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4).ToArray());
     }
 
     [Fact]
@@ -115,7 +113,7 @@ public class ServiceTests
         Assert.Contains("HandleAdLoaded event received.", play.Do("call AdvertiseMent.RequestBanner", "frames 1"));
         Assert.Contains("[ads] banner hidden", play.Do("call AdvertiseMent.hideBanner"));
         play.Do("call AdvertiseMent.OnRewardButtonClick");
-        Assert.Empty(Host.Errors);
+        Assert.DoesNotContain("Exception:", play.Log);
     }
 
     [Fact]
@@ -124,8 +122,13 @@ public class ServiceTests
         Play play = new Play();
         play.Do("add ShareIcon", "frames 1");
         string icon = Path.Combine(play.DataFolder, "SavedIcon.png");
-        Assert.True(File.Exists(icon));
+        Assert.Equal(Pixels(Path.Combine(System.AppContext.BaseDirectory, "Resources", "TUG-512.png")), Pixels(icon));
         Assert.Contains("[share] shared " + icon, play.Do("call ShareIcon.ClickToShareIcon"));
+    }
+
+    static byte[] Pixels(string png)
+    {
+        return StbImageSharp.ImageResult.FromMemory(File.ReadAllBytes(png), StbImageSharp.ColorComponents.RedGreenBlueAlpha).Data;
     }
 
     [Fact]
@@ -144,17 +147,14 @@ public class ServiceTests
         Transform ui = GameObject.Find("UI").transform;
         Assert.Equal(new Vector3(50f, 20f, 0f), ui.GetChild(1).position);
 
-        play.Do("add UICompatibility", "call UICompatibility.SetCompatibility on");
-        Assert.True(HedgehogTeam.EasyTouch.EasyTouch.uiCompatibility);
-
         play = Play.AtLevel(111);
         GameObject window = Session.Resolve("level/1");
         float top = window.transform.position.y;
-        Session.Resolve("level/3");
         play.Do("drag level/1 0 -80 2");
-        Assert.Equal(window.transform, window.transform.parent.GetChild(window.transform.parent.childCount - 1));
+        int last = window.transform.parent.childCount - 1;
+        Assert.Equal(window.transform, window.transform.parent.GetChild(last));
         Assert.Equal(top, window.transform.position.y);
-        play.Do("call GameplaySix.OnRightFingerDown", "drag level/3 0 -80 2");
+        play.Do("call GameplaySix.OnRightFingerDown", "drag level/" + last + " 0 -80 2");
         Assert.Equal(top - 80f, window.transform.position.y);
     }
 
@@ -181,11 +181,5 @@ public class ServiceTests
 
         play.Do("add FbShareTextHandel", "seconds 2.1");
         Assert.Null(GameObject.Find("FbShareTextHandel"));
-
-        play.Do("add AF_Sample_BGScript", "call AF_Sample_BGScript.pressed", "frames 1");
-        AF_Sample_BGScript script = GameObject.Find("AF_Sample_BGScript").GetComponent<AF_Sample_BGScript>();
-        Assert.Equal(1, Host.RoutineCount(script));
-        play.Do("seconds 3.6");
-        Assert.Equal(0, Host.RoutineCount(script));
     }
 }

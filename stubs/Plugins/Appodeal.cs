@@ -7,7 +7,6 @@ public class AppodealWrapper : MonoBehaviour
 {
     public static AppodealWrapper SharedWrapper;
     internal bool bannerShown;
-    internal int interstitialsShown;
 
     void Awake()
     {
@@ -37,7 +36,6 @@ public class AppodealWrapper : MonoBehaviour
 
     public void ShowInterstitial()
     {
-        interstitialsShown++;
         Debug.Log("[appodeal] interstitial shown");
     }
 }

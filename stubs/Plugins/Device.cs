@@ -22,19 +22,12 @@ public class LocalNotification
         Inexact = 0
     }
 
-    internal class Scheduled
-    {
-        internal System.DateTime fireAt;
-        internal string title;
-        internal string message;
-    }
-
-    /// <summary>The notifications the phone holds, by id.</summary>
-    internal static readonly Dictionary<int, Scheduled> scheduled = new Dictionary<int, Scheduled>();
+    /// <summary>The ids of the notifications the phone holds.</summary>
+    internal static readonly HashSet<int> scheduled = new HashSet<int>();
 
     public static void SendNotification(int id, long delay, string title, string message, Color32 bgColor, bool sound = true, bool vibrate = true, bool lights = true, string bigIcon = "", NotificationExecuteMode executeMode = NotificationExecuteMode.Inexact)
     {
-        scheduled[id] = new Scheduled { fireAt = System.DateTime.Now.AddSeconds(delay), title = title, message = message };
+        scheduled.Add(id);
         Debug.Log("[notification] " + id + " scheduled in " + delay + " s: " + title + " /" + message);
     }
 

@@ -78,7 +78,6 @@ namespace Facebook.Unity
     public sealed class FB : ScriptableObject
     {
         internal static Account account;
-        internal static bool initialised;
         internal static readonly List<string> photos = new List<string>();
 
         FB()
@@ -89,7 +88,6 @@ namespace Facebook.Unity
 
         public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
         {
-            initialised = true;
             Host.Callbacks.Add(() => onInitComplete?.Invoke());
         }
 

@@ -2,7 +2,6 @@
 // fills with a blank ad unless the console player turned filling off, and every event reaches
 // its handlers on the next frame. Nothing reaches the network.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -42,8 +41,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        internal string Type = "coins";
-        internal double Amount = 1;
     }
 
     public enum AdPosition
@@ -56,29 +53,19 @@ namespace GoogleMobileAds.Api
         Female = 2
     }
 
+    /// <summary>The blank ad has no size of its own.</summary>
     public class AdSize
     {
-        internal readonly int width;
-        internal readonly int height;
-
-        AdSize(int width, int height)
+        AdSize()
         {
-            this.width = width;
-            this.height = height;
         }
 
-        public static readonly AdSize Banner = new AdSize(320, 50);
+        public static readonly AdSize Banner = new AdSize();
     }
 
+    /// <summary>A blank ad fills whatever the request asks for, so the request keeps nothing.</summary>
     public class AdRequest
     {
-        internal readonly List<string> keywords = new List<string>();
-        internal readonly List<string> testDevices = new List<string>();
-        internal readonly Dictionary<string, string> extras = new Dictionary<string, string>();
-        internal DateTime? birthday;
-        internal Gender? gender;
-        internal bool? childDirected;
-
         AdRequest()
         {
         }
@@ -89,37 +76,31 @@ namespace GoogleMobileAds.Api
 
             public Builder AddExtra(string key, string value)
             {
-                request.extras[key] = value;
                 return this;
             }
 
             public Builder AddKeyword(string keyword)
             {
-                request.keywords.Add(keyword);
                 return this;
             }
 
             public Builder AddTestDevice(string deviceId)
             {
-                request.testDevices.Add(deviceId);
                 return this;
             }
 
             public Builder SetBirthday(DateTime birthday)
             {
-                request.birthday = birthday;
                 return this;
             }
 
             public Builder SetGender(Gender gender)
             {
-                request.gender = gender;
                 return this;
             }
 
             public Builder TagForChildDirectedTreatment(bool tagForChildDirectedTreatment)
             {
-                request.childDirected = tagForChildDirectedTreatment;
                 return this;
             }
 
@@ -134,7 +115,6 @@ namespace GoogleMobileAds.Api
     {
         internal readonly string adUnitId;
         internal bool loaded;
-        internal bool visible;
         internal bool destroyedBanner;
 
         public event EventHandler<EventArgs> OnAdLoaded;
@@ -146,7 +126,6 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
             this.adUnitId = adUnitId;
-            visible = true;
         }
 
         public void LoadAd(AdRequest request)
@@ -161,19 +140,16 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            visible = true;
             AdService.Report("banner shown" + (loaded ? "" : " (nothing loaded yet)"));
         }
 
         public void Hide()
         {
-            visible = false;
             AdService.Report("banner hidden");
         }
 
         public void Destroy()
         {
-            visible = false;
             loaded = false;
             destroyedBanner = true;
             AdService.Report("banner destroyed");

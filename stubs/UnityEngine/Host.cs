@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -17,7 +16,6 @@ namespace UnityEngine
         internal const float FixedStep = 0.02f;
 
         internal static TextWriter Output = Console.Out;
-        internal static readonly List<string> Errors = new List<string>();
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> Scripts = new List<MonoBehaviour>();
         internal static readonly Dictionary<string, (int index, Action build)> Scenes = new Dictionary<string, (int, Action)>();
@@ -70,7 +68,6 @@ namespace UnityEngine
             destroyQueue.Clear();
             invocations.Clear();
             routines.Clear();
-            Errors.Clear();
             pendingScene = null;
             SceneName = "";
             prefabDepth = loadDepth = 0;
@@ -213,8 +210,6 @@ namespace UnityEngine
             t.localPositionValue = s.localPositionValue;
             t.localRotationValue = s.localRotationValue;
             t.localScaleValue = s.localScaleValue;
-            ((RectTransform)t).offsetMax = ((RectTransform)s).offsetMax;
-            ((RectTransform)t).offsetMin = ((RectTransform)s).offsetMin;
             if (parent != null)
             {
                 t.parentTransform = parent;
@@ -258,12 +253,6 @@ namespace UnityEngine
             {
                 Array copy = (Array)array.Clone();
                 for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
-                return copy;
-            }
-            if (value is IList list && value.GetType().IsGenericType)
-            {
-                IList copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list) copy.Add(Remap(item, map));
                 return copy;
             }
             return value;
@@ -341,9 +330,7 @@ namespace UnityEngine
 
         internal static void Report(Exception e)
         {
-            string text = e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace;
-            Errors.Add(text);
-            Output.WriteLine(text);
+            Output.WriteLine(e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);
         }
 
         /// <summary>Sends a message to every live script, in the order they were created.</summary>
@@ -472,11 +459,6 @@ namespace UnityEngine
             routines.Add(r);
             Advance(r);
             return new Coroutine();
-        }
-
-        internal static int RoutineCount(MonoBehaviour owner)
-        {
-            return routines.Count(r => r.owner == owner);
         }
 
         static void StopRoutines(MonoBehaviour owner)

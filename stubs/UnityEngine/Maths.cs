@@ -261,15 +261,11 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Rays hit nothing here (see Physics), so a ray keeps nothing.</summary>
     public struct Ray
     {
-        internal Vector3 origin;
-        internal Vector3 direction;
-
         public Ray(Vector3 origin, Vector3 direction)
         {
-            this.origin = origin;
-            this.direction = direction.normalized;
         }
     }
 

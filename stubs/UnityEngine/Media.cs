@@ -1,8 +1,8 @@
 // Stand-in for Unity's textures, sprites, fonts, materials, renderers, animation and canvas
-// components: plain holders, except Texture2D, which keeps real pixels and writes real PNGs.
+// components: plain holders, except Texture2D, which keeps real pixels and reads and writes real
+// PNGs through StbImageSharp and StbImageWriteSharp.
 using System;
 using System.IO;
-using System.IO.Compression;
 
 namespace UnityEngine
 {
@@ -20,8 +20,6 @@ namespace UnityEngine
         internal readonly int width;
         internal readonly int height;
         internal Color32[] pixels;
-        internal TextureFormat format;
-        internal int uploads;
 
         public Texture2D(int width, int height)
         {
@@ -33,7 +31,6 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
             : this(width, height)
         {
-            format = textureFormat;
         }
 
         internal Texture2D Copy()
@@ -67,10 +64,9 @@ namespace UnityEngine
             return (byte)Math.Round(Mathf.Clamp01(value) * 255f);
         }
 
-        /// <summary>There is no graphics card to upload to: the pixels stay here, and uploads are counted.</summary>
+        /// <summary>There is no graphics card to upload to: the pixels stay here.</summary>
         public void Apply()
         {
-            uploads++;
         }
 
         /// <summary>Copies from the screen, which nothing draws on here: the area read becomes black.</summary>
@@ -90,143 +86,38 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>The PNG format: 8-bit RGBA, rows top first, zlib-deflated.</summary>
+    /// <summary>The PNG format, handed on to StbImageSharp (read) and StbImageWriteSharp (write): 8-bit RGBA, rows top first.</summary>
     internal static class Png
     {
-        static readonly byte[] Signature = { 137, 80, 78, 71, 13, 10, 26, 10 };
-        static uint[] crcTable;
-
         internal static byte[] Encode(Texture2D texture)
         {
-            MemoryStream raw = new MemoryStream();
-            for (int row = texture.height - 1; row >= 0; row--)
-            {
-                raw.WriteByte(0);
+            byte[] rgba = new byte[texture.width * texture.height * 4];
+            for (int row = 0; row < texture.height; row++)
                 for (int x = 0; x < texture.width; x++)
                 {
-                    Color32 c = texture.pixels[row * texture.width + x];
-                    raw.WriteByte(c.r);
-                    raw.WriteByte(c.g);
-                    raw.WriteByte(c.b);
-                    raw.WriteByte(c.a);
+                    Color32 c = texture.pixels[(texture.height - 1 - row) * texture.width + x];
+                    int o = (row * texture.width + x) * 4;
+                    rgba[o] = c.r;
+                    rgba[o + 1] = c.g;
+                    rgba[o + 2] = c.b;
+                    rgba[o + 3] = c.a;
                 }
-            }
-            MemoryStream packed = new MemoryStream();
-            using (ZLibStream z = new ZLibStream(packed, CompressionLevel.Optimal, true)) raw.WriteTo(z);
-
             MemoryStream png = new MemoryStream();
-            png.Write(Signature, 0, Signature.Length);
-            byte[] header = new byte[13];
-            WriteBigEndian(header, 0, (uint)texture.width);
-            WriteBigEndian(header, 4, (uint)texture.height);
-            header[8] = 8;
-            header[9] = 6;
-            Chunk(png, "IHDR", header);
-            Chunk(png, "IDAT", packed.ToArray());
-            Chunk(png, "IEND", new byte[0]);
+            new StbImageWriteSharp.ImageWriter().WritePng(rgba, texture.width, texture.height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, png);
             return png.ToArray();
         }
 
         internal static Texture2D Decode(byte[] data)
         {
-            int pos = 8;
-            int width = 0, height = 0, colorType = 0;
-            MemoryStream packed = new MemoryStream();
-            while (pos + 8 <= data.Length)
-            {
-                int length = (int)ReadBigEndian(data, pos);
-                string type = System.Text.Encoding.ASCII.GetString(data, pos + 4, 4);
-                if (type == "IHDR")
+            StbImageSharp.ImageResult image = StbImageSharp.ImageResult.FromMemory(data, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+            Texture2D texture = new Texture2D(image.Width, image.Height);
+            for (int row = 0; row < image.Height; row++)
+                for (int x = 0; x < image.Width; x++)
                 {
-                    width = (int)ReadBigEndian(data, pos + 8);
-                    height = (int)ReadBigEndian(data, pos + 12);
-                    colorType = data[pos + 17];
-                    if (data[pos + 16] != 8 || (colorType != 2 && colorType != 6) || data[pos + 20] != 0)
-                        throw new NotSupportedException("only 8-bit RGB or RGBA PNGs without interlacing are read");
+                    int o = (row * image.Width + x) * 4;
+                    texture.pixels[(image.Height - 1 - row) * image.Width + x] = new Color32(image.Data[o], image.Data[o + 1], image.Data[o + 2], image.Data[o + 3]);
                 }
-                else if (type == "IDAT") packed.Write(data, pos + 8, length);
-                pos += length + 12;
-            }
-            int channels = colorType == 6 ? 4 : 3;
-            int stride = width * channels;
-            MemoryStream raw = new MemoryStream();
-            packed.Position = 0;
-            using (ZLibStream z = new ZLibStream(packed, CompressionMode.Decompress)) z.CopyTo(raw);
-            byte[] bytes = raw.ToArray();
-            byte[] previous = new byte[stride];
-            byte[] current = new byte[stride];
-            Texture2D texture = new Texture2D(width, height);
-            for (int row = 0; row < height; row++)
-            {
-                int filter = bytes[row * (stride + 1)];
-                Array.Copy(bytes, row * (stride + 1) + 1, current, 0, stride);
-                for (int i = 0; i < stride; i++)
-                {
-                    int left = i >= channels ? current[i - channels] : 0;
-                    int up = previous[i];
-                    int upLeft = i >= channels ? previous[i - channels] : 0;
-                    int add = filter == 1 ? left : filter == 2 ? up : filter == 3 ? (left + up) / 2 : filter == 4 ? Paeth(left, up, upLeft) : 0;
-                    current[i] = (byte)(current[i] + add);
-                }
-                for (int x = 0; x < width; x++)
-                {
-                    int o = x * channels;
-                    texture.pixels[(height - 1 - row) * width + x] = new Color32(current[o], current[o + 1], current[o + 2], channels == 4 ? current[o + 3] : (byte)255);
-                }
-                byte[] swap = previous;
-                previous = current;
-                current = swap;
-            }
             return texture;
-        }
-
-        static int Paeth(int a, int b, int c)
-        {
-            int p = a + b - c, pa = Math.Abs(p - a), pb = Math.Abs(p - b), pc = Math.Abs(p - c);
-            return pa <= pb && pa <= pc ? a : pb <= pc ? b : c;
-        }
-
-        static void Chunk(Stream output, string type, byte[] body)
-        {
-            byte[] head = new byte[8];
-            WriteBigEndian(head, 0, (uint)body.Length);
-            System.Text.Encoding.ASCII.GetBytes(type, 0, 4, head, 4);
-            output.Write(head, 0, 8);
-            output.Write(body, 0, body.Length);
-            byte[] crc = new byte[4];
-            WriteBigEndian(crc, 0, Crc(head, 4, 4, body));
-            output.Write(crc, 0, 4);
-        }
-
-        static uint Crc(byte[] head, int offset, int count, byte[] body)
-        {
-            if (crcTable == null)
-            {
-                crcTable = new uint[256];
-                for (uint n = 0; n < 256; n++)
-                {
-                    uint c = n;
-                    for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-                    crcTable[n] = c;
-                }
-            }
-            uint crc = 0xFFFFFFFFu;
-            for (int i = offset; i < offset + count; i++) crc = crcTable[(crc ^ head[i]) & 0xFF] ^ (crc >> 8);
-            foreach (byte b in body) crc = crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
-            return crc ^ 0xFFFFFFFFu;
-        }
-
-        static void WriteBigEndian(byte[] buffer, int offset, uint value)
-        {
-            buffer[offset] = (byte)(value >> 24);
-            buffer[offset + 1] = (byte)(value >> 16);
-            buffer[offset + 2] = (byte)(value >> 8);
-            buffer[offset + 3] = (byte)value;
-        }
-
-        static uint ReadBigEndian(byte[] buffer, int offset)
-        {
-            return (uint)(buffer[offset] << 24 | buffer[offset + 1] << 16 | buffer[offset + 2] << 8 | buffer[offset + 3]);
         }
     }
 
@@ -260,26 +151,21 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Animation clips are art that is not here: the component keeps which clip plays.</summary>
+    /// <summary>Animation clips are art that is not here: playing one shows nothing.</summary>
     public sealed class Animation : Behaviour
     {
-        internal string playing;
-
         public bool Play()
         {
-            playing = "default";
             return true;
         }
 
         public bool Play(string animation)
         {
-            playing = animation;
             return true;
         }
 
         public void Stop()
         {
-            playing = null;
         }
     }
 
@@ -297,9 +183,9 @@ namespace UnityEngine
         public RenderMode renderMode { get; set; }
     }
 
+    /// <summary>A form upload: the Graph stand-in keeps its files; its text fields are read by nothing.</summary>
     public class WWWForm
     {
-        internal readonly System.Collections.Generic.Dictionary<string, string> fields = new System.Collections.Generic.Dictionary<string, string>();
         internal readonly System.Collections.Generic.List<(string field, byte[] contents, string fileName)> files = new System.Collections.Generic.List<(string, byte[], string)>();
 
         public void AddBinaryData(string fieldName, byte[] contents, string fileName)
@@ -309,7 +195,6 @@ namespace UnityEngine
 
         public void AddField(string fieldName, string value)
         {
-            fields[fieldName] = value;
         }
     }
 }

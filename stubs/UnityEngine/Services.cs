@@ -33,13 +33,11 @@ namespace UnityEngine
         public float trueHeading { get { return enabled ? heading : 0f; } }
     }
 
+    /// <summary>No level reads a location: starting the service changes nothing here.</summary>
     public class LocationService
     {
-        internal bool running;
-
         public void Start()
         {
-            running = true;
         }
     }
 
@@ -241,7 +239,6 @@ namespace UnityEngine
             if (registered.TryGetValue(path, out Func<Object> build)) return Host.BuildPrefab(build);
             string basePath = Path.Combine(folder, path);
             if (File.Exists(basePath + ".xml")) return new TextAsset { name = path, content = File.ReadAllText(basePath + ".xml") };
-            if (File.Exists(basePath + ".txt")) return new TextAsset { name = path, content = File.ReadAllText(basePath + ".txt") };
             if (File.Exists(basePath + ".png"))
             {
                 Texture2D texture = Png.Decode(File.ReadAllBytes(basePath + ".png"));
@@ -254,17 +251,14 @@ namespace UnityEngine
 
     public static class Debug
     {
-        internal static Ray lastRay;
-
         public static void Log(object message)
         {
             Host.Output.WriteLine(message == null ? "Null" : message.ToString());
         }
 
-        /// <summary>The editor's scene view is not drawn here; the ray is kept as the last one drawn.</summary>
+        /// <summary>The editor's scene view is not drawn here.</summary>
         public static void DrawRay(Vector3 start, Vector3 dir, Color color)
         {
-            lastRay = new Ray(start, dir);
         }
     }
 
@@ -300,11 +294,8 @@ namespace UnityEngine
 
     public class TooltipAttribute : PropertyAttribute
     {
-        internal readonly string tooltip;
-
         public TooltipAttribute(string tooltip)
         {
-            this.tooltip = tooltip;
         }
     }
 }
