@@ -23,15 +23,20 @@ frames N | seconds S       let N frames (1/60 s each) or S seconds pass
 click X Y                  tap the screen at X Y (press, then release a frame later)
 press X Y | move X Y | release X Y
 call TYPE.METHOD [ARG]     press a button wired to a public method of the active TYPE;
-                           ARG: a number, text, on|off, level/I/J (a level child), or
-                           nothing for an Action (a callback that prints what it gets)
+                           ARG: a number, text, on|off, an OBJECT (a name the scene
+                           lacks passes a blank of that name), or nothing for an
+                           Action (a callback that prints what it gets)
 add TYPE [ui]              add a component on a new object (ui: under a canvas)
-accel X Y Z | orientation NAME | heading DEGREES | charging on|off | mic LEVEL
-touch OBJECT X Y [X2 Y2]   one or two fingers down over OBJECT (a name, or level/I/J)
+accel X Y Z | heading DEGREES | charging on|off | mic LEVEL
+orientation NAME           Portrait (upright, as the phone starts), PortraitUpsideDown,
+                           LandscapeRight or FaceDown
+touch OBJECT X Y [X2 Y2]   one or two fingers down over OBJECT (a name, level/I/J, or a
+                           piece the level holds by name)
 fingers DX DY [N]          move the fingers by DX DY over N frames
 twist DEGREES [N]          turn the two fingers about their centre over N frames
 lift                       lift the fingers
 drag OBJECT DX DY [N]      press OBJECT and drag it by DX DY over N frames
+where OBJECT               where OBJECT stands on the screen
 account ID FIRST LAST EMAIL | account none     who signs in to Facebook
 adfill on|off              whether ad requests fill
 focus on|off | quit        the app loses or regains focus, or quits
@@ -73,6 +78,7 @@ state | prefs | help";
         AudioListener.volume = 1f;
         FB.photos.Clear();
         EasyTouch.Up();
+        EasyTouch.SetUICompatibily(false);
     }
 
     internal void Frames(int count)
@@ -88,6 +94,8 @@ state | prefs | help";
         try
         {
             if (!Execute(w)) return false;
+            // A scene loaded at the end of the last frame is shown once it has run its first frame.
+            if (Host.loadedAtFrame == Host.frameCount) Frames(1);
         }
         catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is OverflowException)
         {
@@ -106,7 +114,7 @@ state | prefs | help";
     {
         switch (w[0])
         {
-            case "load": Host.RequestScene(w[1]); Frames(2); break;
+            case "load": Host.RequestScene(w[1]); Frames(1); break;
             case "frames": Frames(Int(w[1])); break;
             case "seconds": Frames((int)Math.Round(Num(w[1]) * 60)); break;
             case "click":
@@ -133,6 +141,10 @@ state | prefs | help";
                 Frames(1);
                 break;
             case "drag": Drag(w); break;
+            case "where":
+                GameObject at = Resolve(w[1]);
+                output.WriteLine(at.name + " at " + at.transform.position);
+                break;
             case "account":
                 FB.account = w[1] == "none" ? null : new Account { id = w[1], firstName = w[2], lastName = w[3], name = w[2] + " " + w[3], email = w[4] };
                 break;
@@ -196,14 +208,27 @@ state | prefs | help";
         return null;
     }
 
-    /// <summary>An object by path: level/I/J walks the level's children, anything else is found by name.</summary>
+    /// <summary>
+    /// An object by path: level/I/J walks the level's children; anything else is found by name,
+    /// first among the active objects, then among the pieces the level holds by name.
+    /// </summary>
     internal static GameObject Resolve(string path)
     {
         string[] parts = path.Split('/');
-        GameObject go = parts[0] == "level" ? Level : GameObject.Find(parts[0]);
+        GameObject go = parts[0] == "level" ? Level : GameObject.Find(parts[0]) ?? LevelPiece(parts[0]);
         if (go == null) throw new ArgumentException("no active object '" + parts[0] + "'");
         for (int i = 1; i < parts.Length; i++) go = go.transform.GetChild(Int(parts[i])).gameObject;
         return go;
+    }
+
+    /// <summary>A piece the level's prefab holds in a public field of its script, by the field's name.</summary>
+    static GameObject LevelPiece(string name)
+    {
+        GameObject level = Level;
+        if (level == null) return null;
+        foreach (Component c in level.components)
+            if (c.GetType().GetField(name)?.GetValue(c) is GameObject piece) return piece;
+        return null;
     }
 
     static Type ScriptType(string name)
@@ -242,7 +267,8 @@ state | prefs | help";
         if (type == typeof(float)) return Num(arg);
         if (type == typeof(bool)) return arg == "on";
         if (type == typeof(string)) return arg ?? "";
-        if (type == typeof(GameObject)) return Resolve(arg);
+        // A button that passes an object the scene lacks passes a blank of that name under the level.
+        if (type == typeof(GameObject)) return arg.Contains('/') || GameObject.Find(arg) != null || LevelPiece(arg) != null ? Resolve(arg) : World.MakeHeld(arg, Level);
         if (type == typeof(Toggle))
         {
             // The settings toggles: sound, music, vibrate, in the settings screen's first child.
@@ -278,12 +304,7 @@ state | prefs | help";
             GameObject go = World.Make(name, parent);
             added.Add(go);
             Component script = go.AddComponent(type);
-            if (script is LoadingPopUp)
-            {
-                GameObject holder = World.Make("AudioSource");
-                added.Add(holder);
-                holder.transform.GetChild(0).gameObject.GetComponent<AudioSource>().Play();
-            }
+            if (script is LoadingPopUp) added.Add(World.Music("AudioSource"));
             if (script is BlowEvent blow) blow.numSamples = 1024;
             World.Fill(script, go);
         });
@@ -345,7 +366,8 @@ state | prefs | help";
             if (hud.transform.GetChild(8).gameObject.activeSelf) shown.Add("out-of-lives flash");
             if (!hud.gameObject.activeSelf) shown.Add("(HUD hidden)");
             AudioSource music = hud.BGmusicRef.GetComponent<AudioSource>();
-            line += " level " + (level == null ? "-" : level.name) + " | timer " + hud.timerTextRef.text + (hud.isIQpause ? " running" : " stopped")
+            string lives = hud.transform.GetChild(4).GetChild(0).GetComponent<Text>().text;
+            line += " level " + (level == null ? "-" : level.name) + " \"" + hud.iqQuestionText.text + "\", lives \"" + lives + "\" | timer " + hud.timerTextRef.text + (hud.isIQpause ? " running" : " stopped")
                 + " | panels: " + (shown.Count == 0 ? "none" : string.Join(", ", shown))
                 + " | volume " + AudioListener.volume + ", music " + (music.isPlaying && !music.paused ? "playing" : "paused");
         }

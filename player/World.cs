@@ -10,9 +10,11 @@ using UnityEngine.UI;
 /// </summary>
 static class World
 {
-    static Texture2D blankArt;
-    static Sprite blankSprite;
-    static Font blankFont;
+    /// <summary>The largest index the scripts use in a placeholder array (MSprites[24]), plus one.</summary>
+    const int ArrayLength = 25;
+
+    /// <summary>A fingertip on the scratch cards: about 80 screen pixels, 150 texels of the 2048-wide card.</summary>
+    const int FingertipTexels = 150;
 
     internal const string MainMenu = "MainMenu";
     internal const string GamePlay = "GamePlay";
@@ -53,6 +55,7 @@ static class World
 
     static GameObject BuildLevel(int n)
     {
+        Host.blanksPlaced = 0;
         GameObject level = Make("Level" + n);
         Component script = level.AddComponent(LevelClass(n));
         if (n == 16) level.transform.GetChild(1).gameObject.AddComponent<UITwist>();
@@ -63,7 +66,10 @@ static class World
             swipeArea.AddComponent<Button>();
         }
         if (n == 111) level.transform.GetChild(1).gameObject.AddComponent<UIWindow>();
+        script.GetType().GetField("brushWidth")?.SetValue(script, FingertipTexels);
         Fill(script, null);
+        // The ice level's start, an inspector value, is where the ice stands.
+        if (script is GameplayFive five) five.iceCubeStartPos = five.iceRef.transform.position;
         return level;
     }
 
@@ -90,7 +96,7 @@ static class World
         hud.canRef = canvas;
         hud.LevelParentRef = levelParent;
         hud.timerTextRef = hudObject.transform.GetChild(2).gameObject.GetComponent<Text>();
-        hud.Musicref = Make("Music", canvas);
+        hud.Musicref = Music("Music", canvas);
         hud.BGmusicRef = hud.Musicref.transform.GetChild(0).gameObject;
         hudObject.transform.GetChild(7).gameObject.SetActive(false);
         hudObject.transform.GetChild(8).gameObject.SetActive(false);
@@ -100,6 +106,14 @@ static class World
         Fill(facebook.AddComponent<Facebookconnect>(), facebook);
         Make("ShowbannerAds").AddComponent<ShowbannerAds>();
         Make("NativeShare").AddComponent<NativeShare>();
+    }
+
+    /// <summary>A music object: its child's source plays from the scene's start (play on awake).</summary>
+    internal static GameObject Music(string name, GameObject parent = null)
+    {
+        GameObject music = Make(name, parent);
+        music.transform.GetChild(0).gameObject.GetComponent<AudioSource>().Play();
+        return music;
     }
 
     /// <summary>The HUD's panels and overlays, hidden until the game shows them.</summary>
@@ -113,7 +127,7 @@ static class World
     /// <summary>
     /// Gives each empty public field of a script what a scene or prefab would have put there: blank
     /// objects (under the holder, or outside the scene for a prefab), components on blank objects,
-    /// blank art, and arrays long enough for the indexes the code uses.
+    /// blank art of its own for each field, and arrays long enough for the indexes the code uses.
     /// </summary>
     internal static void Fill(Component script, GameObject holder)
     {
@@ -124,7 +138,7 @@ static class World
                 if (value != null) continue;
                 if (field.FieldType.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType.GetElementType()))
                 {
-                    Array array = Array.CreateInstance(field.FieldType.GetElementType(), 20);
+                    Array array = Array.CreateInstance(field.FieldType.GetElementType(), ArrayLength);
                     for (int i = 0; i < array.Length; i++) array.SetValue(Blank(field.FieldType.GetElementType(), field.Name + i, holder), i);
                     field.SetValue(script, array);
                 }
@@ -135,16 +149,26 @@ static class World
 
     static object Blank(Type type, string name, GameObject holder)
     {
-        if (type == typeof(Sprite)) return blankSprite ?? (blankSprite = (Sprite)Activator.CreateInstance(typeof(Sprite), true));
-        if (type == typeof(Font)) return blankFont ?? (blankFont = (Font)Activator.CreateInstance(typeof(Font), true));
-        if (type == typeof(Texture2D)) return blankArt ?? (blankArt = new Texture2D(2048, 1536));
+        if (type == typeof(Sprite) || type == typeof(Font)) return Activator.CreateInstance(type, true);
+        if (type == typeof(Texture2D)) return OpaqueArt();
         if (type == typeof(GameObject)) return MakeHeld(name, holder);
         if (typeof(Component).IsAssignableFrom(type)) return MakeHeld(name, holder).AddComponent(type);
         return null;
     }
 
-    static GameObject MakeHeld(string name, GameObject holder)
+    /// <summary>Blank art is opaque: a white 2048x1536 picture, the size the levels draw on.</summary>
+    static Texture2D OpaqueArt()
     {
-        return holder == null ? Host.BuildPrefab(() => Make(name)) : Make(name, holder);
+        Texture2D art = new Texture2D(2048, 1536);
+        Array.Fill(art.pixels, new Color32(255, 255, 255, 255));
+        return art;
+    }
+
+    /// <summary>A blank object at its own spot, under the holder (or outside the scene for a prefab).</summary>
+    internal static GameObject MakeHeld(string name, GameObject holder)
+    {
+        GameObject blank = holder == null ? Host.BuildPrefab(() => Make(name)) : Make(name, holder);
+        Host.PlaceBlank(blank);
+        return blank;
     }
 }

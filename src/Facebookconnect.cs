@@ -62,7 +62,7 @@ public class Facebookconnect : MonoBehaviour
                 emailid = PlayerPrefs.GetString("User_Email");
                 userNamefb = PlayerPrefs.GetString("USERNAME");
             }
-            if (PlayerPrefs.GetInt("LikeUsDone", 0) == 0)
+            if (PlayerPrefs.GetInt("LikeUsDone", 0) == 1)
             {
                 likeUsButton.SetActive(false);
             }
@@ -77,7 +77,7 @@ public class Facebookconnect : MonoBehaviour
                 emailid = PlayerPrefs.GetString("User_Email");
                 userNamefb = PlayerPrefs.GetString("USERNAME");
             }
-            if (PlayerPrefs.GetInt("LikeUsDone", 0) == 0)
+            if (PlayerPrefs.GetInt("LikeUsDone", 0) == 1)
             {
                 likeUsButton.SetActive(false);
             }

@@ -423,13 +423,13 @@ private static System.Collections.Generic.Dictionary<string, int> dg;
                     }
                     else if (cV > pV && Mathf.Abs(pV - cV) > 100f)
                     {
-                        tV += (Mathf.Abs(pV - cV) - 360);
+                        tV -= (Mathf.Abs(pV - cV) - 360);
                         pV = cV;
                         Debug.Log("R2");
                     }
                     else if (cV < pV && Mathf.Abs(pV - cV) > 100f)
                     {
-                        tV -= (Mathf.Abs(pV - cV) - 360);
+                        tV += (Mathf.Abs(pV - cV) - 360);
                         pV = cV;
                         Debug.Log("R3");
                     }

@@ -349,10 +349,10 @@ public class Gameplayseven : MonoBehaviour
             case "133":
 
                 // This re-fetches the HUD and rewrites the counter text every frame, using " of
-                // 166", while Start uses " of 165".
+                // 165", as Start does.
                 hudRef = transform.parent.parent.GetChild(2).gameObject;
                 hudRef.transform.GetComponent<IngameHudHandling>().iqQuestionText.text =
-                    transform.gameObject.name + " of 166";
+                    transform.gameObject.name + " of 165";
 
                 if (isNextLevelActive && Input.GetMouseButtonDown(0))
                 {

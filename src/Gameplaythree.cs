@@ -182,7 +182,7 @@ public class Gameplaythree : MonoBehaviour {
                 // The heading is accumulated into tV so that the total turn counts, not the raw
                 // angle. A jump larger than 100 degrees between frames is taken as a wrap past
                 // 0/360 and is corrected by 360. For example, pV 20 and cV 10 add 10 to tV, and pV
-                // 350 and cV 10 add 20 to tV.
+                // 10 and cV 350 add 20 to tV.
                 cV = Input.compass.trueHeading;
                 if (cV < pV && Mathf.Abs(pV - cV) < 100)
                 {
@@ -191,12 +191,12 @@ public class Gameplaythree : MonoBehaviour {
                 }
                 else if (cV > pV && Mathf.Abs(pV - cV) > 100)
                 {
-                    tV += Mathf.Abs(pV - cV) - 360;
+                    tV -= Mathf.Abs(pV - cV) - 360;
                     pV = cV;
                 }
                 else if (cV < pV && Mathf.Abs(pV - cV) > 100)
                 {
-                    tV -= Mathf.Abs(pV - cV) - 360;
+                    tV += Mathf.Abs(pV - cV) - 360;
                     pV = cV;
                 }
                 else if (cV > pV && Mathf.Abs(pV - cV) < 100)

@@ -147,9 +147,9 @@ public class IngameHudHandling : MonoBehaviour
 
         }
 
-        // The like button is hidden when "LikeUsDone" is 0. LikeUsOnFB only grants its reward
-        // while it is 0, so the button is shown only after the reward has been taken.
-        if (PlayerPrefs.GetInt("LikeUsDone", 0) == 0)
+        // The like button is hidden once "LikeUsDone" is 1. LikeUsOnFB only grants its reward
+        // while it is 0, so the button is shown while the reward is still there.
+        if (PlayerPrefs.GetInt("LikeUsDone", 0) == 1)
         {
             likeUsButton.SetActive(false);
         }

@@ -12,7 +12,7 @@ public class GameTests
         Assert.Equal("MainMenu", Host.SceneName);
         Assert.Equal(5, Play.Pref("LifeValue"));
         Assert.Equal(165, PlayerPrefs.GetString("UnlockedCheats").Split(',').Length);
-        Assert.Contains("fb login shown, like hidden", play.Do("state"));
+        Assert.Contains("fb login shown, like shown", play.Do("state"));
 
         play.Do("load GamePlay");
         Assert.True(Play.Exists("StartUp"));
@@ -23,10 +23,7 @@ public class GameTests
         PlayerPrefs.SetInt("UnLockLevelNo", 9);
         PlayerPrefs.SetFloat("IqTimer", 300f);
         play.Restart();
-        play.Do("load GamePlay");
-        Assert.Equal("9", play.Level);
-        Assert.Equal("5", play.Lives);
-        Assert.Equal("05.00", play.Hud.timerTextRef.text);
+        Assert.Contains("level 9 \"9 of 165\", lives \"5\" | timer 05.00 running", play.Do("load GamePlay"));
     }
 
     [Fact]
@@ -96,13 +93,13 @@ public class GameTests
     {
         Play play = Play.AtLevel(level);
         PlayerPrefs.SetInt("LifeValue", 0);
-        play.Do("call IngameHudHandling.OnLevelComplateplay", "frames 1");
+        play.Do("call IngameHudHandling.OnLevelComplateplay");
         Assert.Equal(first, Play.Pref("UnLockLevelNo"));
         Assert.Equal(first.ToString(), play.Level);
         Assert.Equal(0, Play.Pref("LifeValue"));
 
         PlayerPrefs.SetInt("UnLockLevelNo", level);
-        play.Do("call IngameHudHandling.OnLevelFailed", "frames 1");
+        play.Do("call IngameHudHandling.OnLevelFailed");
         Assert.Equal(first, Play.Pref("UnLockLevelNo"));
         Assert.Equal(5, Play.Pref("LifeValue"));
     }
@@ -116,7 +113,7 @@ public class GameTests
         Assert.True(play.Hud.CheatScreen.activeSelf);
 
         PlayerPrefs.SetInt("CurrentCheat", 3);
-        play.Do("call IngameHudHandling.OnCheatUse", "frames 1");
+        play.Do("call IngameHudHandling.OnCheatUse");
         Assert.Equal(1, Play.Pref("CurrentCheat"));
         Assert.Equal(5, Play.Pref("LifeValue"));
         Assert.Equal("24", play.Level);
@@ -186,9 +183,8 @@ public class GameTests
         play.Do("call IngameHudHandling.OnPlayButton", "seconds 2");
         Assert.NotEqual(shown, play.Hud.timerTextRef.text);
 
-        play.Do("call IngameHudHandling.OnHomeLevel", "frames 1");
+        Assert.Contains("[MainMenu frame", play.Do("call IngameHudHandling.OnHomeLevel"));
         Assert.True(SplashScript.isMenu);
-        Assert.Equal("MainMenu", Host.SceneName);
 
         play = Play.AtLevel(1);
         play.Do("call IngameHudHandling.OnPauseButton", "call IngameHudHandling.OnPlayButton");
@@ -199,7 +195,9 @@ public class GameTests
     public void SettingsAreRestoredAtTheNextStart()
     {
         Play play = Play.AtLevel(24);
-        play.Do("call IngameHudHandling.OnSoundButton on", "call IngameHudHandling.OnMusicButton off", "call IngameHudHandling.OnVibrateButton on");
+        Assert.Contains("music paused", play.Do("state"));
+        Assert.Contains("music playing", play.Do("call IngameHudHandling.OnMusicButton off"));
+        play.Do("call IngameHudHandling.OnSoundButton on", "call IngameHudHandling.OnVibrateButton on");
         Assert.Equal(1f, AudioListener.volume);
         play.Restart();
         Assert.Contains("volume 1, music playing", play.Do("load GamePlay"));
@@ -214,6 +212,7 @@ public class GameTests
     public void RatingAndLikingGivePoints()
     {
         Play play = Play.AtLevel(24);
+        Assert.True(play.Hud.likeUsButton.activeSelf);
         play.Do("call IngameHudHandling.OnStarRateUs");
         Assert.True(play.Hud.rateUsPanel.activeSelf);
         play.Do("call IngameHudHandling.OnRateUSButton", "call IngameHudHandling.OnRateUSButtonPressed");
@@ -225,6 +224,8 @@ public class GameTests
         play.Do("call IngameHudHandling.LikeUsOnFB");
         Assert.Equal(23, Play.Pref("CurrentCheat"));
         Assert.False(play.Hud.likeUsButton.activeSelf);
+        play.Restart();
+        Assert.Contains("like hidden", play.Do("state"));
     }
 
     [Fact]

@@ -58,8 +58,6 @@ sealed class Play
 
     internal string Answer { get { return Hud.RightAnRef.transform.GetChild(0).GetChild(0).GetComponent<Text>().text; } }
 
-    internal string Lives { get { return Hud.transform.GetChild(4).GetChild(0).GetComponent<Text>().text; } }
-
     internal static int Pref(string key)
     {
         return PlayerPrefs.GetInt(key);

@@ -22,6 +22,10 @@ public class ServiceTests
         string records = File.ReadAllText(Path.Combine(play.DataFolder, "online-database.jsonl"));
         Assert.Contains("\"email\":\"ada@example.com\"", records);
 
+        play.Do("account 43 Bob Smith bob@example.com", "call Facebookconnect.fblogin", "frames 4", "account none", "call Facebookconnect.fblogin", "frames 4");
+        Assert.Equal("ada@example.com", PlayerPrefs.GetString("User_Email"));
+        Assert.DoesNotContain("Exception:", play.Log);
+
         play.Restart();
         Assert.Equal("ada@example.com", Facebookconnect.fbConnenctInstance.emailid);
         Assert.Contains("fb login hidden", play.Do("state"));
@@ -73,6 +77,10 @@ public class ServiceTests
         PlayerPrefs.SetInt("adsremoved", 1);
         Assert.Contains("[appodeal] banner hidden", play.Do("frames 1"));
         play.Do("load GamePlay");
+        Assert.False(AppodealWrapper.SharedWrapper.bannerShown);
+
+        play = new Play();
+        Assert.Contains("[appodeal] banner: no fill", play.Do("adfill off", "load GamePlay", "frames 1"));
         Assert.False(AppodealWrapper.SharedWrapper.bannerShown);
     }
 
@@ -126,11 +134,6 @@ public class ServiceTests
         Assert.Contains("[share] shared " + icon, play.Do("call ShareIcon.ClickToShareIcon"));
     }
 
-    static byte[] Pixels(string png)
-    {
-        return StbImageSharp.ImageResult.FromMemory(File.ReadAllBytes(png), StbImageSharp.ColorComponents.RedGreenBlueAlpha).Data;
-    }
-
     [Fact]
     public void TwoFingerTapsRecolourAndWindowsDragToTheFront()
     {
@@ -138,14 +141,22 @@ public class ServiceTests
         play.Do("add TwoTapMe", "add TwoDoubleTapMe");
         Color white = new Color(1f, 1f, 1f, 1f);
         play.Do("touch TwoDoubleTapMe 10 10 30 10", "lift");
-        Assert.Equal(white, GameObject.Find("TwoDoubleTapMe").GetComponent<Renderer>().material.color);
-        play.Do("touch TwoDoubleTapMe 10 10 30 10", "lift", "touch TwoTapMe 10 10 30 10", "lift");
-        Assert.NotEqual(white, GameObject.Find("TwoDoubleTapMe").GetComponent<Renderer>().material.color);
-        Assert.NotEqual(white, GameObject.Find("TwoTapMe").GetComponent<Renderer>().material.color);
+        Assert.Equal(white, Colour("TwoDoubleTapMe"));
+        play.Do("touch TwoDoubleTapMe 10 10 30 10", "lift");
+        Assert.NotEqual(white, Colour("TwoDoubleTapMe"));
+        play.Do("touch TwoTapMe 10 10 30 10", "lift");
+        Color tapped = Colour("TwoTapMe");
+        Assert.NotEqual(white, tapped);
+        play.Do("touch TwoTapMe 10 10 30 10", "lift");
+        Assert.Equal(tapped, Colour("TwoTapMe"));
 
-        play.Do("add ETWindow ui", "add ETWindow ui", "touch UI/0 100 100", "fingers 50 20 2", "lift");
-        Transform ui = GameObject.Find("UI").transform;
-        Assert.Equal(new Vector3(50f, 20f, 0f), ui.GetChild(1).position);
+        play.Do("add ETWindow ui", "add ETWindow ui", "add UICompatibility", "call UICompatibility.SetCompatibility on");
+        Transform ui = GameObject.Find("UI").transform, first = ui.GetChild(0);
+        play.Do("touch UI/0 100 100", "fingers 50 20 2", "lift");
+        Assert.Equal(Vector3.zero, first.position);
+        play.Do("call UICompatibility.SetCompatibility off", "touch UI/0 100 100", "fingers 50 20 2", "lift");
+        Assert.Equal(new Vector3(50f, 20f, 0f), first.position);
+        Assert.Equal(first, ui.GetChild(1));
 
         play = Play.AtLevel(111);
         GameObject window = Session.Resolve("level/1");
@@ -158,12 +169,24 @@ public class ServiceTests
         Assert.Equal(top - 80f, window.transform.position.y);
     }
 
+    static byte[] Pixels(string png)
+    {
+        return StbImageSharp.ImageResult.FromMemory(File.ReadAllBytes(png), StbImageSharp.ColorComponents.RedGreenBlueAlpha).Data;
+    }
+
+    static Color Colour(string name)
+    {
+        return GameObject.Find(name).GetComponent<Renderer>().material.color;
+    }
+
     [Fact]
     public void LoudMicrophoneIsDetectedAsABlow()
     {
         Play play = new Play();
         Assert.DoesNotContain("success", play.Do("add BlowEvent", "mic 0.1", "seconds 2"));
-        Assert.Contains("success", play.Do("mic 0.9", "seconds 2"));
+        // Each 1 s cycle plays back its half second of recording: about 28 frames of a second hear the blow.
+        play.Do("mic 0.9", "seconds 1");
+        Assert.InRange(play.Do("seconds 2").Split("success").Length - 1, 54, 60);
     }
 
     [Fact]

@@ -1,6 +1,8 @@
 // Stand-in for the Appodeal ad wrapper (AppodealWrapper), an ad service: a blank banner and
-// blank interstitials, each reported in the log. Nothing reaches the network.
+// blank interstitials, each reported in the log, or "no fill" while the console player turned
+// filling off (as the Google Mobile Ads stand-in does). Nothing reaches the network.
 using System.Collections;
+using GoogleMobileAds.Api;
 using UnityEngine;
 
 public class AppodealWrapper : MonoBehaviour
@@ -23,6 +25,11 @@ public class AppodealWrapper : MonoBehaviour
     {
         Debug.Log("[appodeal] loading banner");
         yield return null;
+        if (!AdService.fill)
+        {
+            Debug.Log("[appodeal] banner: no fill");
+            yield break;
+        }
         bannerShown = true;
         Debug.Log("[appodeal] banner shown");
     }
@@ -36,6 +43,6 @@ public class AppodealWrapper : MonoBehaviour
 
     public void ShowInterstitial()
     {
-        Debug.Log("[appodeal] interstitial shown");
+        Debug.Log(AdService.fill ? "[appodeal] interstitial shown" : "[appodeal] interstitial: no fill");
     }
 }

@@ -64,10 +64,13 @@ namespace HedgehogTeam.EasyTouch
         static Vector2 lastTwoFingerTapAt;
         static float lastTwoFingerTapTime = -10f;
 
-        /// <summary>Hands the gesture to each subscriber; a subscriber's exception is logged, as the engine logs it.</summary>
+        /// <summary>
+        /// Hands the gesture to each subscriber; a subscriber's exception is logged, as the engine
+        /// logs it. With UI compatibility on, a touch over a UI element is the UI's alone.
+        /// </summary>
         static void Raise(Delegate handlers, Gesture gesture)
         {
-            if (handlers == null) return;
+            if (handlers == null || uiCompatibility && gesture.isOverGui) return;
             foreach (Delegate handler in handlers.GetInvocationList())
             {
                 try { handler.DynamicInvoke(gesture); }
@@ -164,7 +167,6 @@ namespace HedgehogTeam.EasyTouch
                 else if (!moved)
                 {
                     Vector2 at = Average();
-                    Raise(On_SimpleTap2Fingers, Make(Vector2.zero));
                     if (UnityEngine.Time.time - lastTwoFingerTapTime <= DoubleTapSeconds && Dist(at, lastTwoFingerTapAt) <= DoubleTapDistance)
                     {
                         Raise(On_DoubleTap2Fingers, Make(Vector2.zero));
@@ -172,6 +174,7 @@ namespace HedgehogTeam.EasyTouch
                     }
                     else
                     {
+                        Raise(On_SimpleTap2Fingers, Make(Vector2.zero));
                         lastTwoFingerTapTime = UnityEngine.Time.time;
                         lastTwoFingerTapAt = at;
                     }

@@ -1,6 +1,6 @@
 // Stand-in for the Facebook SDK plug-in (Facebook.Unity), a sign-in service: signs in with the
-// account the console player gave, answers the Graph paths the scripts use from that account,
-// and keeps uploaded photos as files. Nothing reaches the network.
+// account the console player gave, answers the Graph paths the scripts use from the signed-in
+// account, and keeps uploaded photos as files. Nothing reaches the network.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,20 +57,22 @@ namespace Facebook.Unity
         internal string email;
     }
 
+    /// <summary>The signed-in person stays with the token, whoever the player names to sign in next.</summary>
     public class AccessToken
     {
         internal static AccessToken current;
+        internal readonly Account person;
         readonly List<string> permissions;
 
-        internal AccessToken(string userId, IEnumerable<string> permissions)
+        internal AccessToken(Account person, IEnumerable<string> permissions)
         {
-            UserId = userId;
+            this.person = person;
             this.permissions = new List<string>(permissions);
         }
 
         public static AccessToken CurrentAccessToken { get { return current; } }
 
-        public string UserId { get; }
+        public string UserId { get { return person.id; } }
 
         public IEnumerable<string> Permissions { get { return permissions; } }
     }
@@ -106,7 +108,7 @@ namespace Facebook.Unity
                 }
                 else
                 {
-                    AccessToken.current = new AccessToken(account.id, asked);
+                    AccessToken.current = new AccessToken(account, asked);
                     result.RawResult = "{\"user_id\":\"" + account.id + "\"}";
                     result.ResultDictionary["user_id"] = account.id;
                     Debug.Log("[facebook] signed in as " + account.name);
@@ -140,6 +142,7 @@ namespace Facebook.Unity
                 result.Error = "An active access token must be used to query information about the current user.";
                 return result;
             }
+            Account me = AccessToken.current.person;
             string path = query.Split('?')[0];
             Dictionary<string, object> answer = new Dictionary<string, object>();
             if (method == HttpMethod.GET && path == "me")
@@ -147,11 +150,11 @@ namespace Facebook.Unity
                 string fields = "id,name";
                 foreach (string part in (query.Contains("?") ? query.Substring(query.IndexOf('?') + 1) : "").Split('&'))
                     if (part.StartsWith("fields=")) fields = Uri.UnescapeDataString(part.Substring(7));
-                answer["id"] = account.id;
+                answer["id"] = me.id;
                 foreach (string field in fields.Split(','))
                 {
-                    string value = field == "id" ? account.id : field == "name" ? account.name : field == "first_name" ? account.firstName
-                        : field == "last_name" ? account.lastName : field == "email" ? account.email : null;
+                    string value = field == "id" ? me.id : field == "name" ? me.name : field == "first_name" ? me.firstName
+                        : field == "last_name" ? me.lastName : field == "email" ? me.email : null;
                     if (value != null) answer[field] = value;
                 }
             }

@@ -50,7 +50,7 @@ namespace UnityEngine
             isPlaying = true;
             paused = false;
             playTime = 0f;
-            Audio.playing.Add(this);
+            if (!Audio.playing.Contains(this)) Audio.playing.Add(this);
         }
 
         public void Pause()

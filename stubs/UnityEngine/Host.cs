@@ -22,9 +22,11 @@ namespace UnityEngine
         internal static string SceneName = "";
         internal static int SceneIndex;
         internal static int frameCount;
+        internal static int loadedAtFrame = -1;
         internal static readonly List<Action> Callbacks = new List<Action>();
 
         static int prefabDepth;
+        internal static int blanksPlaced;
         static int loadDepth;
         static readonly List<Behaviour> pendingWake = new List<Behaviour>();
         static readonly List<Object> destroyQueue = new List<Object>();
@@ -70,8 +72,9 @@ namespace UnityEngine
             routines.Clear();
             pendingScene = null;
             SceneName = "";
-            prefabDepth = loadDepth = 0;
+            prefabDepth = loadDepth = blanksPlaced = 0;
             frameCount = 0;
+            loadedAtFrame = -1;
             fixedTime = 0f;
             Time.timeValue = 0f;
             Input.Reset();
@@ -80,6 +83,16 @@ namespace UnityEngine
         internal static bool IsPlaceholderType(Type type)
         {
             return placeholderTypes.Contains(type);
+        }
+
+        /// <summary>
+        /// Blank placeholder objects stand apart: each new one gets its own spot, 200 pixels from
+        /// the others, filling columns of eight from the top of the screen down.
+        /// </summary>
+        internal static void PlaceBlank(GameObject blank)
+        {
+            int spot = blanksPlaced++;
+            blank.transform.position = new Vector3(100f + 200f * (spot / 8), 1500f - 200f * (spot % 8), 0f);
         }
 
         // ---------- objects ----------
@@ -419,6 +432,7 @@ namespace UnityEngine
                 if (go.transform.parent == null && !go.keptAcrossLoads) DestroyNow(go);
             SceneName = name;
             SceneIndex = scene.index;
+            loadedAtFrame = frameCount;
             Load(scene.build);
         }
 

@@ -17,8 +17,10 @@ namespace UnityEngine
         public static float time { get { return timeValue; } }
     }
 
+    /// <summary>Portrait is how the phone starts (upright); the others are the ones the levels test.</summary>
     public enum DeviceOrientation
     {
+        Portrait = 1,
         PortraitUpsideDown = 2,
         LandscapeRight = 4,
         FaceDown = 6
@@ -48,7 +50,7 @@ namespace UnityEngine
         internal static bool mouseHeld;
         internal static Vector3 mousePositionValue;
         internal static Vector3 accelerationValue = new Vector3(0f, 0f, -1f);
-        internal static DeviceOrientation orientation;
+        internal static DeviceOrientation orientation = DeviceOrientation.Portrait;
         static Compass compassValue = new Compass();
         static LocationService locationValue = new LocationService();
 
@@ -57,7 +59,7 @@ namespace UnityEngine
             mouseDown = mouseUp = mouseHeld = false;
             mousePositionValue = Vector3.zero;
             accelerationValue = new Vector3(0f, 0f, -1f);
-            orientation = 0;
+            orientation = DeviceOrientation.Portrait;
             compassValue = new Compass();
             locationValue = new LocationService();
         }

@@ -30,7 +30,7 @@ namespace UnityEngine
 
         public int childCount { get { return children.Count; } }
 
-        /// <summary>An index past the last child adds blank children up to it (the layout a scene would hold).</summary>
+        /// <summary>An index past the last child adds blank children up to it (the layout a scene would hold), each at its own spot.</summary>
         public Transform GetChild(int index)
         {
             while (children.Count <= index)
@@ -39,6 +39,7 @@ namespace UnityEngine
                 GameObject blank = gameObject.inScene ? new GameObject(blankName) : Host.BuildPrefab(() => new GameObject(blankName));
                 blank.transform.parentTransform = this;
                 children.Add(blank.transform);
+                Host.PlaceBlank(blank);
                 Host.ParentChanged(blank);
             }
             return children[index];
