@@ -208,16 +208,20 @@ state | prefs | help";
         return null;
     }
 
-    /// <summary>
-    /// An object by path: level/I/J walks the level's children; anything else is found by name,
-    /// first among the active objects, then among the pieces the level holds by name.
-    /// </summary>
     internal static GameObject Resolve(string path)
+    {
+        return Find(path) ?? throw new ArgumentException("no active object '" + path.Split('/')[0] + "'");
+    }
+
+    /// <summary>
+    /// An object by path, or null: level/I/J walks the level's children; anything else is found by
+    /// name, first among the active objects, then among the pieces the level holds by name.
+    /// </summary>
+    static GameObject Find(string path)
     {
         string[] parts = path.Split('/');
         GameObject go = parts[0] == "level" ? Level : GameObject.Find(parts[0]) ?? LevelPiece(parts[0]);
-        if (go == null) throw new ArgumentException("no active object '" + parts[0] + "'");
-        for (int i = 1; i < parts.Length; i++) go = go.transform.GetChild(Int(parts[i])).gameObject;
+        for (int i = 1; go != null && i < parts.Length; i++) go = go.transform.GetChild(Int(parts[i])).gameObject;
         return go;
     }
 
@@ -268,7 +272,7 @@ state | prefs | help";
         if (type == typeof(bool)) return arg == "on";
         if (type == typeof(string)) return arg ?? "";
         // A button that passes an object the scene lacks passes a blank of that name under the level.
-        if (type == typeof(GameObject)) return arg.Contains('/') || GameObject.Find(arg) != null || LevelPiece(arg) != null ? Resolve(arg) : World.MakeHeld(arg, Level);
+        if (type == typeof(GameObject)) return Find(arg) ?? World.MakeHeld(arg, Level);
         if (type == typeof(Toggle))
         {
             // The settings toggles: sound, music, vibrate, in the settings screen's first child.
