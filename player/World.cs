@@ -103,7 +103,9 @@ static class World
         Fill(hud, canvas);
         foreach (string panel in HiddenPanels) ((GameObject)typeof(IngameHudHandling).GetField(panel).GetValue(hud)).SetActive(false);
         GameObject facebook = Make("Facebookconnect");
-        Fill(facebook.AddComponent<Facebookconnect>(), facebook);
+        Facebookconnect connect = facebook.AddComponent<Facebookconnect>();
+        connect.likeUsButton = hud.likeUsButton; // the play screen's one like button
+        Fill(connect, facebook);
         Make("ShowbannerAds").AddComponent<ShowbannerAds>();
         Make("NativeShare").AddComponent<NativeShare>();
     }
