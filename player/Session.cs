@@ -22,10 +22,14 @@ class Session
 frames N | seconds S       let N frames (1/60 s each) or S seconds pass
 click X Y                  tap the screen at X Y (press, then release a frame later)
 press X Y | move X Y | release X Y
-call TYPE.METHOD [ARG]     press a button wired to a public method of the active TYPE;
-                           ARG: a number, text, on|off, an OBJECT (a name the scene
-                           lacks passes a blank of that name), or nothing for an
-                           Action (a callback that prints what it gets)
+call TYPE.METHOD [ARG] [+ TYPE.METHOD [ARG] ...]
+                           press a button wired to public methods of the active TYPEs,
+                           all run in the one press; ARG: a number, text, on|off, an
+                           OBJECT (a name the scene lacks passes a blank of that name),
+                           or nothing for an Action (a callback that prints what it
+                           gets). An OBJECT the code has switched off (its Button
+                           disabled or not interactable, its Image no raycast target)
+                           takes no press.
 add TYPE [ui]              add a component on a new object (ui: under a canvas)
 accel X Y Z | heading DEGREES | charging on|off | mic LEVEL
 orientation NAME           Portrait (upright, as the phone starts), PortraitUpsideDown,
@@ -36,7 +40,7 @@ fingers DX DY [N]          move the fingers by DX DY over N frames
 twist DEGREES [N]          turn the two fingers about their centre over N frames
 lift                       lift the fingers
 drag OBJECT DX DY [N]      press OBJECT and drag it by DX DY over N frames
-where OBJECT               where OBJECT stands on the screen
+where OBJECT               where OBJECT stands on the screen, and whether it is shown
 account ID FIRST LAST EMAIL | account none     who signs in to Facebook
 adfill on|off              whether ad requests fill
 focus on|off | quit        the app loses or regains focus, or quits
@@ -124,7 +128,7 @@ state | prefs | help";
             case "press": Input.Press(Pos(w, 1)); Frames(1); break;
             case "move": Input.mousePositionValue = Pos(w, 1); Frames(1); break;
             case "release": Input.Release(Pos(w, 1)); Frames(1); break;
-            case "call": Call(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); Frames(1); break;
+            case "call": Press(string.Join(" ", w.Skip(1))); Frames(1); break;
             case "add": AddScript(w[1], w.Length > 2 && w[2] == "ui"); Frames(1); break;
             case "accel": Input.accelerationValue = new Vector3(Num(w[1]), Num(w[2]), Num(w[3])); Frames(1); break;
             case "orientation": Input.orientation = (DeviceOrientation)Enum.Parse(typeof(DeviceOrientation), w[1]); Frames(1); break;
@@ -143,7 +147,7 @@ state | prefs | help";
             case "drag": Drag(w); break;
             case "where":
                 GameObject at = Resolve(w[1]);
-                output.WriteLine(at.name + " at " + at.transform.position);
+                output.WriteLine(at.name + " at " + at.transform.position + (at.activeInHierarchy ? ", shown" : ", hidden"));
                 break;
             case "account":
                 FB.account = w[1] == "none" ? null : new Account { id = w[1], firstName = w[2], lastName = w[3], name = w[2] + " " + w[3], email = w[4] };
@@ -242,8 +246,32 @@ state | prefs | help";
         return type;
     }
 
-    /// <summary>What a button's wiring does: calls a public method of the active component, with its argument.</summary>
-    void Call(string target, string arg)
+    /// <summary>
+    /// What a button's wiring does: calls each public method wired to it (TYPE.METHOD [ARG], joined
+    /// by " + ") in the one press, unless an object it passes, the button itself, is switched off.
+    /// </summary>
+    void Press(string wiring)
+    {
+        var calls = wiring.Split(" + ").Select(part => part.Trim().Split(' ', 2)).Select(w => Call(w[0], w.Length > 1 ? w[1] : null)).ToList();
+        foreach (GameObject control in calls.SelectMany(call => call.arg is GameObject go ? new[] { go } : new GameObject[0]))
+            if (Refusal(control) is string why)
+            {
+                output.WriteLine(control.name + " not pressed: " + why);
+                return;
+            }
+        calls.ForEach(call => call.run());
+    }
+
+    /// <summary>Why the event system sends no press to a control the code has switched off, or null.</summary>
+    static string Refusal(GameObject control)
+    {
+        if (control.components.OfType<Button>().Any(b => !b.enabled || !b.interactable)) return "its Button is off";
+        if (control.components.OfType<Image>().Any(i => !i.raycastTarget)) return "its Image is no raycast target";
+        return null;
+    }
+
+    /// <summary>One method a button is wired to, with the argument it passes, ready to run.</summary>
+    (object arg, Action run) Call(string target, string arg)
     {
         int dot = target.LastIndexOf('.');
         Type type = ScriptType(target.Substring(0, dot));
@@ -255,14 +283,17 @@ state | prefs | help";
         if (script == null && !method.IsStatic) throw new ArgumentException("no active " + type.Name + " in the scene");
         ParameterInfo[] ps = method.GetParameters();
         object[] args = ps.Length == 0 ? null : new[] { Argument(ps[0].ParameterType, arg, name) };
-        try
+        return (args?[0], () =>
         {
-            method.Invoke(method.IsStatic ? null : script, args);
-        }
-        catch (TargetInvocationException e)
-        {
-            Host.Report(e.InnerException ?? e);
-        }
+            try
+            {
+                method.Invoke(method.IsStatic ? null : script, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                Host.Report(e.InnerException ?? e);
+            }
+        });
     }
 
     object Argument(Type type, string arg, string method)
@@ -326,7 +357,7 @@ state | prefs | help";
         Frames(1);
     }
 
-    /// <summary>What the event system does: a press on the object, then drags by even steps.</summary>
+    /// <summary>What the event system does: a press on the object, then drags by even steps to its enabled parts.</summary>
     void Drag(string[] w)
     {
         GameObject go = Resolve(w[1]);
@@ -335,7 +366,7 @@ state | prefs | help";
         Frames(1);
         for (int i = 0; i < steps; i++)
         {
-            foreach (IDragHandler h in go.components.OfType<IDragHandler>().ToArray()) h.OnDrag(new PointerEventData { delta = new Vector2(Num(w[2]) / steps, Num(w[3]) / steps) });
+            foreach (IDragHandler h in go.components.OfType<IDragHandler>().Where(h => !(h is Behaviour { enabled: false })).ToArray()) h.OnDrag(new PointerEventData { delta = new Vector2(Num(w[2]) / steps, Num(w[3]) / steps) });
             Frames(1);
         }
     }

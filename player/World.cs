@@ -66,12 +66,35 @@ static class World
             swipeArea.AddComponent<Button>();
         }
         if (n == 111) level.transform.GetChild(1).gameObject.AddComponent<UIWindow>();
+        // Level 10's three lights are off until the code lights one.
+        if (n == 10) for (int i = 0; i < 3; i++) level.transform.GetChild(2).GetChild(i).gameObject.SetActive(false);
+        // The scroll view and slider a user moves before the code first reads them.
+        if (n == 120) level.transform.GetChild(1).GetChild(0).gameObject.AddComponent<ScrollRect>();
+        if (n == 141) level.transform.GetChild(3).gameObject.AddComponent<Slider>();
         script.GetType().GetField("brushWidth")?.SetValue(script, FingertipTexels);
         Fill(script, null);
         // The ice level's start, an inspector value, is where the ice stands.
         if (script is GameplayFive five) five.iceCubeStartPos = five.iceRef.transform.position;
+        // Level 140's view starts between the two ends its check looks for.
+        if (script is Gameplayseven seven && n == 140) seven.scrollRect.AddComponent<ScrollRect>().horizontalNormalizedPosition = 0.5f;
+        foreach ((int at, string field, float x) in RowPieces)
+            if (at == n) ((GameObject)script.GetType().GetField(field).GetValue(script)).transform.position = new Vector3(x, RowY, 0f);
         return level;
     }
+
+    /// <summary>A row between the blanks' spots, for the pieces that move only sideways.</summary>
+    const float RowY = 1000f;
+
+    /// <summary>
+    /// Where a sideways piece and its target stand on that row: the piece short of its finish, the
+    /// target on the side it moves (the cars of 106 and 108 and the piece of 131 move left).
+    /// </summary>
+    static readonly (int level, string field, float x)[] RowPieces =
+    {
+        (105, "carRef", 200f), (105, "carEndRef", 800f), (106, "carRef", 800f), (108, "carRef", 800f),
+        (109, "Level96DragStart", 200f), (109, "Level96DragEnd", 800f), (122, "Level118DragStartObj", 200f), (122, "LevelDragEndObj", 800f),
+        (128, "LevelDragObjStart", 200f), (128, "LevelDragObjEnd", 800f), (131, "LevelDragObjStart", 800f), (131, "LevelDragObjEnd", 100f)
+    };
 
     static void BuildMainMenu()
     {

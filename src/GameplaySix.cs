@@ -328,6 +328,7 @@ private static System.Collections.Generic.Dictionary<string, int> dg;
                         // a life.
                         LevelDragStartObj.transform.position = LevelDragStartPos;
                         LevelWrongAns();
+                        isLevel113Started = false;
                     }
                 }
                 if (isNextLevelActive && Input.GetMouseButtonDown(0))

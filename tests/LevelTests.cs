@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -26,11 +28,35 @@ public class LevelTests
         "call Gameplayseven.Level133AntTapped BigAnt", "call Gameplayseven.Level133AntTapped BigAnt", "call Gameplayseven.Level133AntTapped BigAnt",
         "call Gameplayseven.Level133AntTapped BigAnt", "call Gameplayseven.Level133AntTapped BigAnt")]
     [InlineData(127, 128, "orientation FaceDown", "seconds 1.3")]
+    [InlineData(105, 106, "call GameplayFive.OnLevel98AccPointerDown", "seconds 3")]
+    [InlineData(108, 109, "orientation PortraitUpsideDown", "call GameplayFive.OnLevel98AccPointerDown", "seconds 3")]
+    [InlineData(17, 18, "call Gameplay.Level17AsecndingOrder -25 + Gameplay.Level17AsecndingGo Minus25",
+        "call Gameplay.Level17AsecndingOrder -20 + Gameplay.Level17AsecndingGo Minus20", "call Gameplay.Level17AsecndingOrder -13 + Gameplay.Level17AsecndingGo Minus13",
+        "call Gameplay.Level17AsecndingOrder 2 + Gameplay.Level17AsecndingGo Two", "call Gameplay.Level17AsecndingOrder 8 + Gameplay.Level17AsecndingGo Eight",
+        "call Gameplay.Level17AsecndingOrder 19 + Gameplay.Level17AsecndingGo Nineteen")]
+    // Drags: the piece is pressed, moved onto its target and dropped there.
+    [InlineData(30, 31, "press @Level26DragStartObj", "move @Level26DragEndObj", "call Gameplay.Level26OnDrag", "release @Level26DragEndObj", "seconds 1.3")]
+    [InlineData(51, 52, "press @Level59DragObj", "move @Level59EndObj", "call Gameplaythree.Level59OnDrag", "release @Level59EndObj", "seconds 1.3")]
+    [InlineData(109, 110, "press @Level96DragStart", "move @Level96DragEnd", "call GameplayFive.Level96DragObj", "release @Level96DragEnd", "seconds 1.3")]
+    [InlineData(122, 123, "press @Level118DragStartObj", "move @LevelDragEndObj", "call GameplaySix.Level118DragArrow", "release @LevelDragEndObj")]
+    [InlineData(128, 129, "press @LevelDragObjStart", "move @LevelDragObjEnd", "call Gameplayseven.LevelDragObj", "release @LevelDragObjEnd", "seconds 1.3")]
+    [InlineData(131, 132, "press @LevelDragObjStart", "move @LevelDragObjEnd", "call Gameplayseven.LevelDragObj", "release @LevelDragObjEnd")]
     public void RightAnswerShowsItsTextAndTheNextTapLoadsTheNextLevel(int level, int next, params string[] moves)
     {
         Play play = Play.AtLevel(level);
-        play.Do(moves);
+        Assert.Equal(level, Play.Pref("UnLockLevelNo"));
+        foreach (string move in moves) play.Do(At(move));
         SolvedThenTheNextTapLoads(play, level, next);
+    }
+
+    /// <summary>A move with each @OBJECT replaced by where the object stands now.</summary>
+    static string At(string move)
+    {
+        return Regex.Replace(move, @"@(\w+)", m =>
+        {
+            Vector3 at = Session.Resolve(m.Groups[1].Value).transform.position;
+            return Format("{0} {1}", at.x, at.y);
+        });
     }
 
     static void SolvedThenTheNextTapLoads(Play play, int level, int next)
@@ -48,22 +74,6 @@ public class LevelTests
         Assert.True(play.Hud.isIQpause);
         if (level != 1) Assert.InRange(play.Hud.CounterTime - before, 299.9f, 300f);
         Assert.DoesNotContain("Exception:", play.Log);
-    }
-
-    [Theory]
-    [InlineData(30, 31, "Gameplay.Level26OnDrag Level26DragStartObj Level26DragEndObj")]
-    [InlineData(51, 52, "Gameplaythree.Level59OnDrag Level59DragObj Level59EndObj")]
-    public void DragPuzzleIsSolvedOnlyWithThePieceDroppedOnItsTarget(int level, int next, string drag)
-    {
-        Play play = Play.AtLevel(level);
-        play.Do("click 5 5", "frames 60");
-        Assert.Equal(level, Play.Pref("UnLockLevelNo"));
-
-        string[] w = drag.Split(' ');
-        Vector3 from = Session.Resolve(w[1]).transform.position;
-        Vector3 to = Session.Resolve(w[2]).transform.position;
-        play.Do(Format("press {0} {1}", from.x, from.y), Format("move {0} {1}", to.x, to.y), "call " + w[0], Format("release {0} {1}", to.x, to.y), "frames 60");
-        SolvedThenTheNextTapLoads(play, level, next);
     }
 
     [Fact]
@@ -92,9 +102,13 @@ public class LevelTests
     [InlineData(80, 81, "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Level67PlusAlphabet",
         "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Level67PlusAlphabet", "call GameplayFour.Leve70RightAnswer")]
     [InlineData(130, 131, "call Gameplayseven.Level1126TapHand LeftHand", "call Gameplayseven.Level1126TapHand RightHand")]
+    [InlineData(106, 107, "call GameplayFive.OnLevel98AccPointerDown", "seconds 3")]
+    [InlineData(120, 121, "drag level/1/0 0 1920 5", "call GameplaySix.Level110RightAns", "seconds 3")]
+    [InlineData(140, 141, "drag scrollRect -1000 0 5", "seconds 3.1")]
     public void StageEndShowsTheCompletePanelAndRateUs(int level, int next, params string[] moves)
     {
         Play play = Play.AtLevel(level);
+        Assert.Equal(level, Play.Pref("UnLockLevelNo"));
         play.Do(moves);
         Assert.Equal(next, Play.Pref("UnLockLevelNo"));
         Assert.Contains("[appodeal] interstitial shown", play.Do("click 5 5"));
@@ -108,22 +122,53 @@ public class LevelTests
         Assert.DoesNotContain("Exception:", play.Log);
     }
 
-    [Fact]
-    public void AlarmTapsTooSlowCostALife()
+    [Theory]
+    [InlineData(12, 4, "call Gameplay.Level9AlarmTap", "seconds 2.1")]
+    [InlineData(16, 4, "touch level/1 400 800 600 800", "twist 90 5", "lift")]
+    [InlineData(89, 4, "touch level/1 400 800 600 800", "fingers 0 300 3", "lift", "frames 10")]
+    [InlineData(17, 4, "call Gameplay.Level17AsecndingOrder 8 + Gameplay.Level17AsecndingGo Eight")]
+    [InlineData(131, 5, "click 5 5")]
+    [InlineData(140, 5, "seconds 3.1")]
+    [InlineData(120, 4, "call GameplaySix.Level110RightAns")]
+    [InlineData(100, 4, "press 900 100", "call GameplaySix.Level113DragObj Ball", "release 900 100", "click 5 5", "click 5 5")]
+    // A control the code has switched off takes no second press.
+    [InlineData(130, 5, "call Gameplayseven.Level1126TapHand LeftHand", "call Gameplayseven.Level1126TapHand LeftHand")]
+    [InlineData(101, 5, "call GameplaySix.Level113DragObj B1", "call GameplaySix.Level113DragObj B1", "call GameplaySix.Level113DragObj B1")]
+    [InlineData(135, 5, "call Gameplayseven.LevelBtnTapDown 1", "call Gameplayseven.LevelBtnTapDown 1", "call Gameplayseven.LevelBtnTapDown 1")]
+    [InlineData(119, 5, "press @LevelDragObjEnd", "call Gameplayseven.Leleve133DragObj Apple", "release @LevelDragObjEnd",
+        "press @LevelDragObjEnd", "call Gameplayseven.Leleve133DragObj Apple", "release @LevelDragObjEnd")]
+    public void InputThatDoesNotSolveTheLevelCostsALifeOnlyWhereItsCodeSays(int level, int lives, params string[] moves)
     {
-        Play play = Play.AtLevel(12);
-        play.Do("call Gameplay.Level9AlarmTap", "seconds 2.1");
-        Assert.Equal(4, Play.Pref("LifeValue"));
-        Assert.Equal(12, Play.Pref("UnLockLevelNo"));
+        Play play = Play.AtLevel(level);
+        foreach (string move in moves) play.Do(At(move));
+        Assert.Equal(level, Play.Pref("UnLockLevelNo"));
+        Assert.Equal(lives, Play.Pref("LifeValue"));
     }
 
     [Fact]
-    public void TwistReleasedAtAnotherAngleCostsALife()
+    public void GreenLightIsShownAtRandomAndATapWhileItIsLitSolves()
     {
-        Play play = Play.AtLevel(16);
-        play.Do("touch level/1 400 800 600 800", "twist 90 5", "lift");
+        Play play = Play.AtLevel(10);
+        for (int frames = 0; frames < 3600 && !play.Do("where level/2/2").Contains(", shown"); frames += 10) play.Do("frames 10");
+        play.Do("call Gameplay.Level21QuickTap");
+        SolvedThenTheNextTapLoads(play, 10, 11);
+    }
+
+    [Fact]
+    public void DaySliderIsSetBeforeTheFirstCheckAndOnlyTodaysWindowSolves()
+    {
+        // Each weekday's window on the slider, Sunday first; a drag across the screen's width moves it from 0 to 1.
+        float[] days = { -0.1f, 0.18f, 0.35f, 0.52f, 0.686f, 0.857f, 1.1f };
+        int today = (int)DateTime.Now.DayOfWeek;
+        float other = Math.Clamp(days[today == 6 ? 5 : 6], 0f, 1f);
+        Play play = Play.AtLevel(141);
+        play.Do(Format("drag level/3 {0} {1}", other * Screen.width, 0), "call Gameplayseven.Level145RightDay");
         Assert.Equal(4, Play.Pref("LifeValue"));
-        Assert.Equal(16, Play.Pref("UnLockLevelNo"));
+        Assert.Equal(141, Play.Pref("UnLockLevelNo"));
+
+        play.Do(Format("drag level/3 {0} {1}", (days[today] - other) * Screen.width, 0), "call Gameplayseven.Level145RightDay");
+        Assert.Equal("Level 141", play.Answer);
+        Assert.Equal(142, Play.Pref("UnLockLevelNo"));
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for Unity's UI components (UnityEngine.UI), event system (UnityEngine.EventSystems) and
-// scene manager (UnityEngine.SceneManagement): plain state; the console player delivers pointer
-// presses and drags and builds the scenes.
+// scene manager (UnityEngine.SceneManagement): plain state, with sliders and scroll views that
+// follow a drag; the console player delivers pointer presses and drags and builds the scenes.
 namespace UnityEngine.EventSystems
 {
     public abstract class UIBehaviour : MonoBehaviour
@@ -95,7 +95,8 @@ namespace UnityEngine.UI
         public bool isOn { get; set; }
     }
 
-    public class Slider : Selectable
+    /// <summary>A slider from 0 to 1 whose track spans the screen's width: a drag moves the value with the finger.</summary>
+    public class Slider : Selectable, IDragHandler
     {
         float sliderValue;
 
@@ -104,13 +105,28 @@ namespace UnityEngine.UI
             get { return sliderValue; }
             set { sliderValue = value; }
         }
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            value = Mathf.Clamp01(value + eventData.delta.x / Screen.width);
+        }
     }
 
-    public class ScrollRect : UIBehaviour
+    /// <summary>
+    /// A scroll view whose content is one screen larger than its view each way. It starts at the
+    /// top left (vertical 1, horizontal 0), and the content follows a dragging finger.
+    /// </summary>
+    public class ScrollRect : UIBehaviour, IDragHandler
     {
         public float horizontalNormalizedPosition { get; set; }
 
-        public float verticalNormalizedPosition { get; set; }
+        public float verticalNormalizedPosition { get; set; } = 1f;
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            horizontalNormalizedPosition = Mathf.Clamp01(horizontalNormalizedPosition - eventData.delta.x / Screen.width);
+            verticalNormalizedPosition = Mathf.Clamp01(verticalNormalizedPosition - eventData.delta.y / Screen.height);
+        }
     }
 }
 
