@@ -253,7 +253,7 @@ state | prefs | help";
     void Press(string wiring)
     {
         var calls = wiring.Split(" + ").Select(part => part.Trim().Split(' ', 2)).Select(w => Call(w[0], w.Length > 1 ? w[1] : null)).ToList();
-        foreach (GameObject control in calls.SelectMany(call => call.arg is GameObject go ? new[] { go } : new GameObject[0]))
+        foreach (GameObject control in calls.Select(call => call.arg).OfType<GameObject>())
             if (Refusal(control) is string why)
             {
                 output.WriteLine(control.name + " not pressed: " + why);

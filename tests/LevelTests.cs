@@ -127,6 +127,8 @@ public class LevelTests
     [InlineData(16, 4, "touch level/1 400 800 600 800", "twist 90 5", "lift")]
     [InlineData(89, 4, "touch level/1 400 800 600 800", "fingers 0 300 3", "lift", "frames 10")]
     [InlineData(17, 4, "call Gameplay.Level17AsecndingOrder 8 + Gameplay.Level17AsecndingGo Eight")]
+    [InlineData(30, 5, "click 5 5", "frames 60")]
+    [InlineData(51, 5, "click 5 5", "frames 60")]
     [InlineData(131, 5, "click 5 5")]
     [InlineData(140, 5, "seconds 3.1")]
     [InlineData(120, 4, "call GameplaySix.Level110RightAns")]
