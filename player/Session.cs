@@ -41,7 +41,7 @@ twist DEGREES [N]          turn the two fingers about their centre over N frames
 lift                       lift the fingers
 drag OBJECT DX DY [N]      press OBJECT and drag it by DX DY over N frames
 where OBJECT               where OBJECT stands on the screen, and whether it is shown
-account ID FIRST LAST EMAIL | account none     who signs in to Facebook
+account ID FIRST LAST [EMAIL] | account none   who signs in to Facebook
 adfill on|off              whether ad requests fill
 focus on|off | quit        the app loses or regains focus, or quits
 state | prefs | help";
@@ -150,7 +150,7 @@ state | prefs | help";
                 output.WriteLine(at.name + " at " + at.transform.position + (at.activeInHierarchy ? ", shown" : ", hidden"));
                 break;
             case "account":
-                FB.account = w[1] == "none" ? null : new Account { id = w[1], firstName = w[2], lastName = w[3], name = w[2] + " " + w[3], email = w[4] };
+                FB.account = w[1] == "none" ? null : new Account { id = w[1], firstName = w[2], lastName = w[3], name = w[2] + " " + w[3], email = w.Length > 4 ? w[4] : null };
                 break;
             case "adfill": AdService.fill = w[1] == "on"; break;
             case "focus": Host.Broadcast("OnApplicationFocus", w[1] == "on"); Frames(1); break;
@@ -339,7 +339,7 @@ state | prefs | help";
             GameObject go = World.Make(name, parent);
             added.Add(go);
             Component script = go.AddComponent(type);
-            if (script is LoadingPopUp) added.Add(World.Music("AudioSource"));
+            if (script is LoadingPopUp) added.Add(World.Make("AudioSource")); // the loading sound, silent until played
             if (script is BlowEvent blow) blow.numSamples = 1024;
             World.Fill(script, go);
         });

@@ -18,6 +18,7 @@ public class AdvertiseMent : MonoBehaviour {
 	public string zoneIdA;
 	private string appVersion = "1.0";
 	private RewardBasedVideoAd rewardBasedVideo;
+	private bool interstitialFailed;
 
 	public bool bannerHide;
 
@@ -84,6 +85,7 @@ public class AdvertiseMent : MonoBehaviour {
 			else
 			{
 				RequestInterstitialVideos();
+				CancelInvoke("checkloaded");
 				InvokeRepeating("checkloaded",1f,1f);
 			}
 		}
@@ -97,14 +99,20 @@ public class AdvertiseMent : MonoBehaviour {
 			interstitial.Show();
 			CancelInvoke("checkloaded");
 		}
-		else
+		else if(interstitialFailed)
 		{
+			// Only a failed load is asked again; one still loading is left to finish.
 			RequestInterstitialVideos();
 		}
 	}
 	private void RequestInterstitialVideos() {
 		string adUnitId = "ca-app-pub-0000000000000000/0000000000";
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		interstitial = new InterstitialAd (adUnitId);
+		interstitialFailed = false;
+		interstitial.OnAdFailedToLoad += (sender, args) => interstitialFailed = true;
 		request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);
 
@@ -133,6 +141,9 @@ public class AdvertiseMent : MonoBehaviour {
 
 		string adUnitId = "ca-app-pub-0000000000000000/1111111111";
 
+							if (bannerView != null) {
+								bannerView.Destroy();
+							}
 							bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Top);
 						bannerView.OnAdLoaded += HandleAdLoaded;
 						bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;

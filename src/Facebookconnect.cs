@@ -201,6 +201,7 @@ public class Facebookconnect : MonoBehaviour
         tex.Apply();
 
         byte[] screenshot = tex.EncodeToPNG();
+        Destroy(tex);
 
         var wwwForm = new WWWForm();
         wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");
@@ -273,14 +274,16 @@ public class Facebookconnect : MonoBehaviour
     {
         Debug.Log(result.RawResult);
         var dict = result.ResultDictionary;
-        // Indexing the dictionary throws if a field is absent. For example, a user who withheld
-        // email permission stops this method before anything is saved.
+        // The email is absent when the user withheld email permission or has none; it is then
+        // saved as empty.
+        object email;
+        dict.TryGetValue("email", out email);
         Debug.Log("Profile: first name: " + dict["first_name"]);
         Debug.Log("Profile: last name: " + dict["last_name"]);
         Debug.Log("Profile: id: " + dict["id"]);
-        Debug.Log("Profile: email: " + dict["email"]);
+        Debug.Log("Profile: email: " + email);
         PlayerPrefs.SetString("USERNAME", dict["first_name"].ToString());
-        PlayerPrefs.SetString("User_Email", dict["email"].ToString());
+        PlayerPrefs.SetString("User_Email", Convert.ToString(email));
         SendFBDataToFirebase.firebaseInstance.SendDataToFirebase();
         PlayerPrefs.SetInt("FbDone", 2);
         fbConnenctInstance.fbLoginButton1.SetActive(false);
@@ -352,9 +355,12 @@ public class Facebookconnect : MonoBehaviour
             }
             catch
             {
-                // This fallback builds an address from the first two words of userNamefb. It
-                // throws if the name has fewer than two words or was never loaded.
-                emailid = userNamefb.Split(' ')[0] + "@" + userNamefb.Split(' ')[1] + ".com";
+                // This fallback builds an address from the first two words of userNamefb, when it
+                // was loaded and has two; otherwise emailid keeps what it held.
+                if (userNamefb != null && userNamefb.Split(' ').Length > 1)
+                {
+                    emailid = userNamefb.Split(' ')[0] + "@" + userNamefb.Split(' ')[1] + ".com";
+                }
 
             }
             Debug.Log("Testing Mode5");

@@ -77,7 +77,8 @@ public class GoogleMobileAdsManager : MonoBehaviour {
         string adUnitID = AndroidBannerAdUnitID;
         adUnitID = "YOUR_BANNER_AD_UNIT_ID";
         
-        // Each call builds a new BannerView and replaces the field without destroying the old one.
+        // Each call destroys the old BannerView, if any, and builds a new one.
+        DestroyBanner();
         bannerView = new BannerView(adUnitID, AdSize.Banner, AdPosition.Top);
         
         Debug.Log("bannerad************");
@@ -117,8 +118,12 @@ public class GoogleMobileAdsManager : MonoBehaviour {
     }
     public void DestroyBanner()
     {
-        // Throws if no banner was ever requested, since bannerView is still null.
-        bannerView.Destroy();
+        // Clearing the field makes the next ShowBanner request a new banner.
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+            bannerView = null;
+        }
     }
 
     private void OnBannerAdFailedToLoad(object sender, AdFailedToLoadEventArgs e) {
@@ -137,8 +142,12 @@ public class GoogleMobileAdsManager : MonoBehaviour {
         
         string adUnitID = AndroidInterstitialAdUnitID;
         adUnitID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-        // A new InterstitialAd is built per request because the closed handler destroys the
-        // previous one.
+        // A new InterstitialAd is built per request; the previous one, closed, failed or still
+        // loading, is destroyed first.
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(adUnitID);
 
         // Called when an ad request has successfully loaded.

@@ -18,7 +18,7 @@ public class LoadingPopUp : MonoBehaviour {
         // Needs an object named "AudioSource" with a child holding an AudioSource in the scene,
         // otherwise this throws.
         audioSource = GameObject.Find("AudioSource").transform.GetChild(0).gameObject.GetComponent<AudioSource>();
-        audioSource.Pause();
+        audioSource.Play();
     }
 
 }

@@ -44,17 +44,22 @@ public class ServiceTests
         Assert.Contains("fb login shown", play.Do("state"));
     }
 
-    [Fact]
-    public void ShareBegunSignedOutResumesAfterSignInAndRewardsOnce()
+    [Theory]
+    [InlineData(Account, "ada@example.com")]
+    [InlineData("account 42 Ada Lovelace", "")] // no email: it is saved empty, and the sign-in still completes
+    public void ShareBegunSignedOutResumesAfterSignInAndRewardsOnce(string account, string email)
     {
         Play play = new Play();
-        string shared = play.Do(Account, "call Facebookconnect.ShareOnFB", "frames 4");
+        string shared = play.Do(account, "call Facebookconnect.ShareOnFB", "frames 4");
         Assert.Contains("[dialog] Image: Shared Successfully!", shared);
         Assert.Equal(12, Play.Pref("CurrentCheat"));
+        Assert.Equal(2, Play.Pref("FbDone"));
+        Assert.Contains("\"email\":\"" + email + "\"", File.ReadAllText(Path.Combine(play.DataFolder, "online-database.jsonl")));
         play.Do("call Facebookconnect.ShareOnFB", "frames 2");
         Assert.Equal(12, Play.Pref("CurrentCheat"));
         Assert.Equal(2, FB.photos.Count);
         Assert.True(new FileInfo(FB.photos[0]).Length > 0);
+        Assert.DoesNotContain("Exception:", play.Log);
     }
 
     [Fact]
@@ -88,6 +93,7 @@ public class ServiceTests
     public void AdsManagerReportsInterstitialAndRewardedVideoEvents()
     {
         Play play = new Play();
+        play.Do("call GoogleMobileAdsManager.DestroyBanner");
         string interstitial = play.Do("call GoogleMobileAdsManager.ShowInterstitial", "frames 3");
         Assert.Contains("callback: LOADED", interstitial);
         Assert.True(interstitial.IndexOf("callback: OPENED") < interstitial.IndexOf("callback: CLOSED"));
@@ -99,6 +105,8 @@ public class ServiceTests
         Assert.Contains("[ads] banner shown", play.Do("call GoogleMobileAdsManager.ShowBanner"));
         Assert.Contains("[ads] banner hidden", play.Do("call GoogleMobileAdsManager.HideBanner"));
         Assert.Contains("[ads] banner destroyed", play.Do("call GoogleMobileAdsManager.DestroyBanner"));
+        Assert.Contains("[ads] banner loaded", play.Do("call GoogleMobileAdsManager.ShowBanner", "frames 1"));
+        Assert.DoesNotContain("Exception:", play.Log);
     }
 
     [Fact]
@@ -200,7 +208,8 @@ public class ServiceTests
         Assert.InRange(GameObject.Find("CreditsRoll").GetComponent<CreditsRoll>().cr.verticalNormalizedPosition, 0.98f, 0.995f);
 
         play.Do("add LoadingPopUp", "call LoadingPopUp.PlayAudio");
-        Assert.True(GameObject.Find("AudioSource").transform.GetChild(0).GetComponent<AudioSource>().paused);
+        AudioSource loading = GameObject.Find("AudioSource").transform.GetChild(0).GetComponent<AudioSource>();
+        Assert.True(loading.isPlaying && !loading.paused);
 
         play.Do("add FbShareTextHandel", "seconds 2.1");
         Assert.Null(GameObject.Find("FbShareTextHandel"));
