@@ -40,7 +40,8 @@ fingers DX DY [N]          move the fingers by DX DY over N frames
 twist DEGREES [N]          turn the two fingers about their centre over N frames
 lift                       lift the fingers
 drag OBJECT DX DY [N]      press OBJECT and drag it by DX DY over N frames
-where OBJECT               where OBJECT stands on the screen, and whether it is shown
+where OBJECT               where OBJECT stands on the screen, whether it is shown, and
+                           whether the code has switched it off
 account ID FIRST LAST [EMAIL] | account none   who signs in to Facebook
 adfill on|off              whether ad requests fill
 focus on|off | quit        the app loses or regains focus, or quits
@@ -147,7 +148,7 @@ state | prefs | help";
             case "drag": Drag(w); break;
             case "where":
                 GameObject at = Resolve(w[1]);
-                output.WriteLine(at.name + " at " + at.transform.position + (at.activeInHierarchy ? ", shown" : ", hidden"));
+                output.WriteLine(at.name + " at " + at.transform.position + (at.activeInHierarchy ? ", shown" : ", hidden") + (Refusal(at) is string off ? ", " + off : ""));
                 break;
             case "account":
                 FB.account = w[1] == "none" ? null : new Account { id = w[1], firstName = w[2], lastName = w[3], name = w[2] + " " + w[3], email = w.Length > 4 ? w[4] : null };

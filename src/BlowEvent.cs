@@ -23,7 +23,9 @@ public class BlowEvent : MonoBehaviour
 
 		spectrum = new float[numSamples];
 
-		RecordSound(); 
+		if (Dname.Length > 0) {
+			RecordSound(); 
+		}
 
 	}
 	void Update()
@@ -33,7 +35,7 @@ public class BlowEvent : MonoBehaviour
 		{
 			asource.GetSpectrumData(spectrum,channel, FFTWindow.Rectangular);
 
-			for (int i = 0; i < 255; i++) {
+			for (int i = 0; i < spectrum.Length; i++) {
 				if(spectrum[i]>.2f)
 				{
 					Debug.Log("success");

@@ -13,9 +13,10 @@ public class ETWindow : MonoBehaviour{
 	}
 
 	/// <summary>
-	/// Handlers are removed only on destroy, so they stay subscribed while the object is disabled.
+	/// Handlers are removed when the window is disabled, as it is before it is destroyed, so each
+	/// enable subscribes them once.
 	/// </summary>
-	void OnDestroy(){
+	void OnDisable(){
 		// Unsubscribe
 		EasyTouch.On_TouchDown -= On_TouchDown;
 		EasyTouch.On_TouchStart -= On_TouchStart;

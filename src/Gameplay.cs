@@ -412,7 +412,7 @@ public class Gameplay : MonoBehaviour
                 break;
             case "7":
                 // Set by Level13RightText. The back button is disabled while the half-second check
-                // is pending, and Level13RightAnswer turns it back on after a right answer.
+                // is pending, and Level13RightAnswer turns it back on after the check.
                 if (isLevel13Active)
                 {
                     transform.parent.parent.GetChild(0).GetComponent<Button>().enabled = false;
@@ -693,8 +693,8 @@ public class Gameplay : MonoBehaviour
     public void RecordSound()
     {
         isReady = false;
-        // This records one second at 44100 Hz from the first listed device. Dname must be filled
-        // before this is called.
+        // This records one second at 44100 Hz from the first listed device.
+        Dname = Microphone.devices;
         asource.clip = Microphone.Start(Dname[0], false, 1, 44100);
         Invoke("NowPlay", 0.5f);
     }
@@ -1081,6 +1081,7 @@ public class Gameplay : MonoBehaviour
         else
         {
             LevelWrongAns();
+            transform.parent.parent.GetChild(0).GetComponent<Button>().enabled = true;
             // After a wrong guess the display is reset to "?" so the next pick starts fresh.
             transform.GetChild(8).GetChild(0).GetComponent<Text>().text = "?";
         }

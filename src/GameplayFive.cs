@@ -414,14 +414,13 @@ public class GameplayFive : MonoBehaviour
                             LevelWrongAns();
 
                         }
-                        else if (hit.collider.name == "Red")
+                        else if (hit.collider.name == "Red" && transform.GetChild(2).GetComponent<Image>().sprite != Rops[1])
                         {
-                            // Cutting the same correct rope twice counts twice, because ropCount
-                            // is not tied to which rope was hit.
+                            // A correct rope counts once: only while it still shows its uncut sprite.
                             ropCount++;
                             transform.GetChild(2).GetComponent<Image>().sprite = Rops[1];
                         }
-                        else if (hit.collider.name == "Blue")
+                        else if (hit.collider.name == "Blue" && transform.GetChild(3).GetComponent<Image>().sprite != Rops[2])
                         {
                             ropCount++;
                             transform.GetChild(3).GetComponent<Image>().sprite = Rops[2];
@@ -431,7 +430,7 @@ public class GameplayFive : MonoBehaviour
                             transform.GetChild(4).GetComponent<Image>().sprite = Rops[3];
                             LevelWrongAns();
                         }
-                        else if (hit.collider.name == "Orange")
+                        else if (hit.collider.name == "Orange" && transform.GetChild(5).GetComponent<Image>().sprite != Rops[4])
                         {
                             ropCount++;
                             transform.GetChild(5).GetComponent<Image>().sprite = Rops[4];
@@ -763,10 +762,10 @@ public class GameplayFive : MonoBehaviour
                     Level90EndPos = Level96DragEnd.transform.position;
                     Level90StartPos = Level96DragStart.transform.position;
                 }
-                if (Input.GetMouseButtonUp(0) && isLevel90Started)
+                if (Input.GetMouseButtonUp(0) && isLevel90Started && !IsInvoking("Level106RightAns"))
                 {
                     // This drop target is wider, at 120 units. The answer is delayed 1.2 s so the
-                    // ElephantMove animation can play first.
+                    // ElephantMove animation can play first; a release meanwhile is not a new drop.
                     if (Vector3.Distance(Level96DragStart.transform.position, Level90EndPos) < 120)
                     {
                         Level96DragStart.transform.position = Level90EndPos;

@@ -87,6 +87,13 @@ public class GameplayFour : MonoBehaviour {
         hudRef.transform.GetChild(1).GetComponent<Animation>().Stop();
         hudRef.transform.GetChild(1).GetComponent<Animation>().Play();
     }
+
+	// The scratch levels' texture was made in Start for this level alone, so it goes with it.
+	void OnDestroy () {
+		if (gameObject.name == "67" || gameObject.name == "72") {
+			Destroy (texture);
+		}
+	}
 	
 	// Update is called once per frame
 	void Update () {
@@ -502,7 +509,7 @@ public class GameplayFour : MonoBehaviour {
 				isDrage = false;
 				Ray ray = new Ray (stPosition, endPosition - stPosition);
 				RaycastHit[] hits;
-				hits = Physics.RaycastAll (ray, endPosition.x - stPosition.x);
+				hits = Physics.RaycastAll (ray, (endPosition - stPosition).magnitude);
 				Debug.Log (hits.Length);
 				// The swipe succeeds only when the ray crosses exactly five colliders. Every child
 				// after the first then gets its sprite from Rops[index-1], so Rops needs at least

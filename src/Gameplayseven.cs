@@ -473,9 +473,9 @@ public class Gameplayseven : MonoBehaviour
                     LevelDragEndPos = LevelDragObjEnd.transform.position;
                 }
 
-                // The distance check runs on every release. Releasing near the target again
-                // re-queues Level138RightAns, because no flag guards this branch.
-                if (Input.GetMouseButtonUp(0) && isCurrentLevelActive &&
+                // The distance check runs on every release, except while Level138RightAns is
+                // already queued.
+                if (Input.GetMouseButtonUp(0) && isCurrentLevelActive && !IsInvoking("Level138RightAns") &&
                     Vector3.Distance(LevelDragObjStart.transform.position, LevelDragEndPos) < 60)
                 {
                     LevelDragObjStart.transform.position = LevelDragEndPos;
@@ -633,8 +633,9 @@ public class Gameplayseven : MonoBehaviour
                 }
 
                 // On a good drop the back button is disabled until Level143RightAns re-enables it
-                // 2 s later, so the player can't leave while "SharkMove" plays.
-                if (Input.GetMouseButtonUp(0) && isCurrentLevelActive &&
+                // 2 s later, so the player can't leave while "SharkMove" plays. A release while it
+                // is queued is not a new drop.
+                if (Input.GetMouseButtonUp(0) && isCurrentLevelActive && !IsInvoking("Level143RightAns") &&
                     Vector3.Distance(LevelDragObjStart.transform.position, LevelDragEndPos) < 40)
                 {
                     transform.parent.parent.GetChild(0).GetComponent<Button>().enabled = false;

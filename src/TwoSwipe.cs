@@ -62,8 +62,10 @@ public class TwoSwipe : MonoBehaviour {
                 // Added to the earlier 10, the ice falls 15 units per frame while it is not near
                 // the broken ice.
                 transform.parent.GetComponent<GameplayFive>().iceRef.transform.Translate(Vector3.down * 5);
-                // Exact position match; only then is the wrong answer reported.
-                if (transform.parent.GetComponent<GameplayFive>().iceRef.transform.position == transform.parent.GetComponent<GameplayFive>().iceCubeStartPos){
+                // Back at or below its start without enough height: the ice rests at its start
+                // and the wrong answer is reported.
+                if (!isEnoughHeight && transform.parent.GetComponent<GameplayFive>().iceRef.transform.position.y <= transform.parent.GetComponent<GameplayFive>().iceCubeStartPos.y){
+                    transform.parent.GetComponent<GameplayFive>().iceRef.transform.position = transform.parent.GetComponent<GameplayFive>().iceCubeStartPos;
                     isIceUp = false;
                     transform.parent.GetComponent<GameplayFive>().LevelWrongAns();
                 }

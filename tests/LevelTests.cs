@@ -19,7 +19,8 @@ public class LevelTests
     [InlineData(73, 74, "call GameplayFour.Level83TapObj Sun", "call GameplayFour.Level83TapObj Moon", "call GameplayFour.Level83TapObj Star",
         "call GameplayFour.Level83RightAns")]
     [InlineData(88, 89, "call GameplayFive.Level93FillBlank R", "call GameplayFive.Level93RightAns")]
-    [InlineData(89, 90, "touch level/1 400 800 600 800", "fingers 0 200 40", "lift", "frames 30")]
+    // 42 swipe frames lift the ice 210, a multiple of its 15-a-frame fall: it passes its start on the way down.
+    [InlineData(89, 90, "touch level/1 400 800 600 800", "fingers 0 210 42", "lift", "frames 30")]
     [InlineData(97, 98, "accel 0 3 0", "seconds 0.6")]
     [InlineData(118, 119, "call GameplaySix.Level123FillBlank COFFEE", "call GameplaySix.Level123RightAns")]
     [InlineData(111, 112, "call GameplaySix.OnRightFingerDown", "drag level/1 0 250 5", "seconds 1.1")]
@@ -39,7 +40,9 @@ public class LevelTests
     [InlineData(51, 52, "press @Level59DragObj", "move @Level59EndObj", "call Gameplaythree.Level59OnDrag", "release @Level59EndObj", "seconds 1.3")]
     [InlineData(109, 110, "press @Level96DragStart", "move @Level96DragEnd", "call GameplayFive.Level96DragObj", "release @Level96DragEnd", "seconds 1.3")]
     [InlineData(122, 123, "press @Level118DragStartObj", "move @LevelDragEndObj", "call GameplaySix.Level118DragArrow", "release @LevelDragEndObj")]
-    [InlineData(128, 129, "press @LevelDragObjStart", "move @LevelDragObjEnd", "call Gameplayseven.LevelDragObj", "release @LevelDragObjEnd", "seconds 1.3")]
+    // 128 and 144: a tap while the answer is pending is not a second drop.
+    [InlineData(128, 129, "press @LevelDragObjStart", "move @LevelDragObjEnd", "call Gameplayseven.LevelDragObj", "release @LevelDragObjEnd", "click 5 5", "seconds 1.3")]
+    [InlineData(144, 145, "press @LevelDragObjStart", "move @LevelDragObjEnd", "call Gameplayseven.LevelDragObj", "release @LevelDragObjEnd", "click 5 5", "seconds 2.1")]
     [InlineData(131, 132, "press @LevelDragObjStart", "move @LevelDragObjEnd", "call Gameplayseven.LevelDragObj", "release @LevelDragObjEnd")]
     public void RightAnswerShowsItsTextAndTheNextTapLoadsTheNextLevel(int level, int next, params string[] moves)
     {
@@ -201,8 +204,21 @@ public class LevelTests
     public void IceNotLiftedHighEnoughFallsBackAsAWrongAnswer()
     {
         Play play = Play.AtLevel(89);
-        play.Do("touch level/1 400 800 600 800", "fingers 0 300 3", "lift", "frames 10");
+        Vector3 start = Session.Resolve("iceRef").transform.position;
+        // 4 swipe frames lift it 20, not a multiple of its 15-a-frame fall.
+        play.Do("touch level/1 400 800 600 800", "fingers 0 300 4", "lift", "frames 10");
         Assert.Equal(4, Play.Pref("LifeValue"));
         Assert.Equal(89, Play.Pref("UnLockLevelNo"));
+        Assert.Equal(start, Session.Resolve("iceRef").transform.position);
+    }
+
+    [Fact]
+    public void WrongDigitCostsALifeAndGivesTheBackButtonBack()
+    {
+        Play play = Play.AtLevel(7);
+        Assert.Contains("its Button is off", play.Do("call Gameplay.Level13RightText 3", "where BackButton"));
+        play.Do("seconds 0.6");
+        Assert.Equal(4, Play.Pref("LifeValue"));
+        Assert.DoesNotContain("its Button is off", play.Do("where BackButton"));
     }
 }

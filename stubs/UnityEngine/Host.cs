@@ -448,6 +448,11 @@ namespace UnityEngine
             invocations.RemoveAll(i => i.target == target && i.method == method);
         }
 
+        internal static bool IsInvoking(MonoBehaviour target, string method)
+        {
+            return invocations.Exists(i => i.target == target && i.method == method);
+        }
+
         static void RunInvocations()
         {
             foreach (Invocation i in invocations.ToArray())

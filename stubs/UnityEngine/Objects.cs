@@ -192,6 +192,11 @@ namespace UnityEngine
         {
             Host.CancelInvoke(this, methodName);
         }
+
+        public bool IsInvoking(string methodName)
+        {
+            return Host.IsInvoking(this, methodName);
+        }
     }
 
     public class ScriptableObject : Object
