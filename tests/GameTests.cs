@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 and 3 to 10 of shared/JOBS.md, and the rules they rest on.</summary>
+/// <summary>Start, wrong answers and lives, the countdown, replays, hints, pause, settings, rating points and the reminder, and the rules they rest on.</summary>
 public class GameTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 2: the levels of each level class, solved with the input a person gives, run to their next level.</summary>
+/// <summary>The levels of each level class, solved with the input a person gives, run to their next level.</summary>
 public class LevelTests
 {
     [Theory]

@@ -4,7 +4,7 @@ using Facebook.Unity;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 to 16 of shared/JOBS.md, and the rules they rest on.</summary>
+/// <summary>Facebook, ads, icon sharing, touch gestures, blow detection and the small behaviours, and the rules they rest on.</summary>
 public class ServiceTests
 {
     const string Account = "account 42 Ada Lovelace ada@example.com";
