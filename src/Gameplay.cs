@@ -12,8 +12,8 @@ using System;
 /// </summary>
 public class Gameplay : MonoBehaviour
 {
-    private int Level21Timer;
-    private int Level21Timer1;
+    private int Level21Minutes;
+    private int Level21Seconds;
     private Vector3 acceleration;
     private Vector3 deltaAcceleration;
     private Vector3 Level24KeyStartPosition;
@@ -37,7 +37,7 @@ public class Gameplay : MonoBehaviour
     /// This is 1/60. Each frame the filtered value moves one sixtieth of the way toward the raw
     /// reading, so slow tilts are absorbed and only sudden changes leave a large delta.
     /// </summary>
-    float lowPassFilterFactor = 0.016666668f;
+    float lowPassFilterFactor = 1.0f / 60;
 
     public bool isShakeActive = true;
 
@@ -51,10 +51,10 @@ public class Gameplay : MonoBehaviour
     int[] TotalNumeric = { -9, -8, -7, -6, -5, -4, -3, -2, -1,0,1, 2, 3, 4, 5, 6, 7, 8,9 };
     /// <summary>
     /// This is the required tap order for the ordering puzzle. Each tapped value must equal the
-    /// entry at index av. Reaching av == 6, the array length, solves it.
+    /// entry at index ascendingIndex. Reaching the array length solves it.
     /// </summary>
     int[] asceValue = { -25, -20, -13, 2,8,19 };
-    int i, t, av, a;
+    int letterIndex, digitIndex, ascendingIndex, tappedValue;
     int lifeCount = 5;
     int level25Inc = 10;
     int ropCount;
@@ -75,7 +75,7 @@ public class Gameplay : MonoBehaviour
     bool isTapBtnOne;
     bool isTapBtnTwo;
     bool isLevel9TapActive;
-    bool islv12NotDone;
+    bool islv12Done;
     bool isLevel13Active;
     bool tapping;
     bool firstTap;
@@ -93,7 +93,7 @@ public class Gameplay : MonoBehaviour
     float lasttap;
     float lightTimer;
     int ranLight;
-    int tc;
+    int alarmTapCount;
     public Sprite[] Rops;
     public  AudioSource asource;
     public  int channel = 0;
@@ -107,7 +107,7 @@ public class Gameplay : MonoBehaviour
 
     bool islv7NotDone;
     public static Gameplay gamePlayInstance;
-    string[] Dname;
+    string[] deviceNames;
 
     /// <summary>
     /// Only the first Gameplay to start becomes gamePlayInstance. Later level instances never
@@ -136,7 +136,7 @@ public class Gameplay : MonoBehaviour
         if (PlayerPrefs.GetInt("UnLockLevelNo")==27)
         {
             // For level 27 the digit counter begins at index 3, so the first plus press shows 4.
-            t = 3;
+            digitIndex = 3;
         }
         // Levels 13, 19 and 27 show the Ms3Cheat object and clear the HUD pause flag.
         if(PlayerPrefs.GetInt("UnLockLevelNo") == 13 || PlayerPrefs.GetInt("UnLockLevelNo") == 19|| PlayerPrefs.GetInt("UnLockLevelNo") == 27)
@@ -168,10 +168,10 @@ public class Gameplay : MonoBehaviour
                 // The second test compares the y axis alone against the filtered value, so a
                 // strong vertical jolt also counts even when the combined delta is under the
                 // threshold.
-                Vector3 rSlow = new Vector3(0, Input.acceleration.y , 0.0f);
-                Vector3 lVal = Vector3.Lerp(lowPassValue, acceleration, lowPassFilterFactor);
-                Vector3 rDelta = rSlow - lVal;
-                if (deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold || rDelta.sqrMagnitude >= shakeDetectionThreshold)
+                Vector3 verticalAcceleration = new Vector3(0, Input.acceleration.y , 0.0f);
+                Vector3 filteredValue = Vector3.Lerp(lowPassValue, acceleration, lowPassFilterFactor);
+                Vector3 verticalDelta = verticalAcceleration - filteredValue;
+                if (deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold || verticalDelta.sqrMagnitude >= shakeDetectionThreshold)
                 {
                     // isShakeActive makes the break happen only once. While the cheat overlay is
                     // active, shakes are ignored.
@@ -203,13 +203,13 @@ public class Gameplay : MonoBehaviour
                     // The next prefab is loaded under the number just stored. It is attached to
                     // LevelParentRef before the old child is destroyed. Destroy takes effect at
                     // the end of the frame, so child 0 is still the old level at that point.
-                    GameObject _LnextLevel = (GameObject)Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1)), Vector3.zero, Quaternion.identity);
-                    _LnextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
-                    _LnextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
-                    _LnextLevel.transform.localPosition = Vector3.zero;
-                    _LnextLevel.transform.localScale = new Vector3(1f, 1f, 1f);
-                    _LnextLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-                    _LnextLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+                    GameObject nextLevel = (GameObject)Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1)), Vector3.zero, Quaternion.identity);
+                    nextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
+                    nextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
+                    nextLevel.transform.localPosition = Vector3.zero;
+                    nextLevel.transform.localScale = new Vector3(1f, 1f, 1f);
+                    nextLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+                    nextLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
 
                     isNextLevelActive = false;
@@ -317,14 +317,14 @@ public class Gameplay : MonoBehaviour
                             AppodealWrapper.SharedWrapper.ShowInterstitial();                        
                     }
 
-                    TimeSpan diff1;
-                    DateTime cDate = System.DateTime.Now;
+                    TimeSpan difference;
+                    DateTime now = System.DateTime.Now;
                     // Convert.ToInt64 throws if "InstallTime" is missing or not numeric. The value
                     // is read as DateTime binary form and used only for the log line.
-                    long ms = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                     DateTime iDate = System.DateTime.FromBinary(ms);
-                    diff1 =  cDate.Subtract(iDate);
-                    Debug.Log("time find  " + diff1.TotalMinutes);
+                    long installTime = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                     DateTime installDate = System.DateTime.FromBinary(installTime);
+                    difference =  now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
 
                     // The rate prompt opens after this milestone until "RateUsOnce" is set to
                     // something other than 0.
@@ -397,11 +397,10 @@ public class Gameplay : MonoBehaviour
                     }
                     
                 }
-                // islv12NotDone acts as a done flag here, so the delayed solve is scheduled only
-                // once.
-                if (ropCount >= 3 && !islv12NotDone)
+                // islv12Done makes the delayed solve scheduled only once.
+                if (ropCount >= 3 && !islv12Done)
                 {
-                    islv12NotDone = true;
+                    islv12Done = true;
                     Invoke("Level12RightAnswer",0.5f);
                 }
                 Debug.DrawRay(stPosition, (endPosition - stPosition).normalized * (endPosition - stPosition).magnitude, Color.red);
@@ -466,21 +465,21 @@ public class Gameplay : MonoBehaviour
               // block.
               if(isLevel17Started)
                 {
-                    if (a == asceValue[av])
+                    if (tappedValue == asceValue[ascendingIndex])
                     {                        
-                        av++;
-                        if(av == 6)
+                        ascendingIndex++;
+                        if(ascendingIndex == asceValue.Length)
                         {
-                            av = 0;
+                            ascendingIndex = 0;
                             Level17RightAnswer();
                         }
                     }
                     
-                    else if (a != asceValue[av])
+                    else if (tappedValue != asceValue[ascendingIndex])
                     {
                         // A wrong value restarts the sequence from the first entry and shows the
                         // hidden buttons again.
-                        av = 0;
+                        ascendingIndex = 0;
                         LevelWrongAns();
                       foreach (GameObject item in tappedNumeric)
                         {
@@ -536,12 +535,12 @@ public class Gameplay : MonoBehaviour
                         
                     }
 
-                    TimeSpan diff1;
-                    DateTime cDate = System.DateTime.Now;
-                    long ms = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    DateTime iDate = System.DateTime.FromBinary(ms);
-                    diff1 = cDate.Subtract(iDate);
-                    Debug.Log("time find  " + diff1.TotalMinutes);
+                    TimeSpan difference;
+                    DateTime now = System.DateTime.Now;
+                    long installTime = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    DateTime installDate = System.DateTime.FromBinary(installTime);
+                    difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
 
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
@@ -573,15 +572,15 @@ public class Gameplay : MonoBehaviour
             case "10":
                 if (!isLevel21Start)
                 {
-                    // lightTimer is in seconds. Level21Timer holds whole minutes and Level21Timer1
+                    // lightTimer is in seconds. Level21Minutes holds whole minutes and Level21Seconds
                     // the whole seconds within the current minute. For example, 61.4 gives 1 and
                     // 1.
-                    Level21Timer = Mathf.FloorToInt(lightTimer / 60f);
-                    Level21Timer1 = Mathf.FloorToInt(lightTimer - Level21Timer * 60);
+                    Level21Minutes = Mathf.FloorToInt(lightTimer / 60f);
+                    Level21Seconds = Mathf.FloorToInt(lightTimer - Level21Minutes * 60);
                     lightTimer += Time.deltaTime;
                     // At the one-second mark one of three lights is shown. Random.Range with int
                     // arguments excludes the upper bound, so the result is 0, 1 or 2.
-                    if(Level21Timer1==1 && !islvl21done)
+                    if(Level21Seconds==1 && !islvl21done)
                     {
                         ranLight = UnityEngine.Random.Range(0, 3);
                         transform.GetChild(2).GetChild(ranLight).gameObject.SetActive(true);
@@ -597,7 +596,7 @@ public class Gameplay : MonoBehaviour
                     }
                     // At two seconds the light is cleared and the cycle starts over, so a new
                     // light appears about every two seconds.
-                    if (Level21Timer1 == 2)
+                    if (Level21Seconds == 2)
                     {
                         transform.GetChild(2).GetChild(ranLight).gameObject.SetActive(false);
                         lightTimer = 0f;
@@ -694,8 +693,8 @@ public class Gameplay : MonoBehaviour
     {
         isReady = false;
         // This records one second at 44100 Hz from the first listed device.
-        Dname = Microphone.devices;
-        asource.clip = Microphone.Start(Dname[0], false, 1, 44100);
+        deviceNames = Microphone.devices;
+        asource.clip = Microphone.Start(deviceNames[0], false, 1, 44100);
         Invoke("NowPlay", 0.5f);
     }
 
@@ -705,7 +704,7 @@ public class Gameplay : MonoBehaviour
     /// </summary>
     private void NowPlay()
     {
-        Microphone.End(Dname[0]);
+        Microphone.End(deviceNames[0]);
         asource.Play();
         isReady = true;
         Invoke("RecordSound", 0.5f);
@@ -717,13 +716,13 @@ public class Gameplay : MonoBehaviour
     /// </summary>
     public void CompleteLevelAns()
     {
-        GameObject _LnextLevel = (GameObject)Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1)), Vector3.zero, Quaternion.identity);
-        _LnextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
-        _LnextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
-        _LnextLevel.transform.localPosition = Vector3.zero;
-        _LnextLevel.transform.localScale = new Vector3(1f, 1f, 1f);
-        _LnextLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-        _LnextLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+        GameObject nextLevel = (GameObject)Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1)), Vector3.zero, Quaternion.identity);
+        nextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
+        nextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
+        nextLevel.transform.localPosition = Vector3.zero;
+        nextLevel.transform.localScale = new Vector3(1f, 1f, 1f);
+        nextLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+        nextLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
         Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
         hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.SetActive(false);
         isNextLevelActive = false;
@@ -825,29 +824,29 @@ public class Gameplay : MonoBehaviour
     /// </summary>
     public void Level4PlusAlphabet()
     {
-        if (i <= Alphabet.Length - 2)
+        if (letterIndex <= Alphabet.Length - 2)
         {
-            i++;
+            letterIndex++;
 
-            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[i].ToString();
+            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[letterIndex].ToString();
         }
         else
         {
-            i = 0;
-            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[i].ToString();
+            letterIndex = 0;
+            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[letterIndex].ToString();
         }
     }
     public void Level4MinusAlphbet()
     {
-        if (i >= 1)
+        if (letterIndex >= 1)
         {
-            i--;
-            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[i].ToString();
+            letterIndex--;
+            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[letterIndex].ToString();
         }
         else
         {
-            i = Alphabet.Length -1;
-            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[i].ToString();
+            letterIndex = Alphabet.Length -1;
+            transform.GetChild(5).GetChild(0).GetComponent<Text>().text = Alphabet[letterIndex].ToString();
         }
     }
 
@@ -873,9 +872,9 @@ public class Gameplay : MonoBehaviour
         }
     }
 
-    public void Level5FillBlank(string c)
+    public void Level5FillBlank(string letter)
     {
-        transform.GetChild(14).GetComponent<Text>().text += c.ToString(); 
+        transform.GetChild(14).GetComponent<Text>().text += letter.ToString(); 
     }
 
     public void Level5DeleteAplhabet()
@@ -936,9 +935,9 @@ public class Gameplay : MonoBehaviour
         }
     }
     /// <summary>
-    /// The first tap starts a run with tc = 1. firstTap keeps that same call from counting twice.
-    /// Each later tap less than taptime after the previous one adds 1 and changes the alarm sprite.
-    /// The fourth tap solves the puzzle.
+    /// The first tap starts a run with alarmTapCount = 1. firstTap keeps that same call from
+    /// counting twice. Each later tap less than taptime after the previous one adds 1 and changes
+    /// the alarm sprite. The fourth tap solves the puzzle.
     /// </summary>
     public void Level9AlarmTap()
     {
@@ -946,7 +945,7 @@ public class Gameplay : MonoBehaviour
         {
             tapping = true;
             firstTap = true;
-            tc++;
+            alarmTapCount++;
             lasttap = Time.time;
             transform.GetChild(2).gameObject.SetActive(true);
             transform.GetChild(2).GetComponent<Image>().sprite = alarmRef1;
@@ -959,22 +958,22 @@ public class Gameplay : MonoBehaviour
         if (Time.time - lasttap < taptime&&!firstTap)
         {
             lasttap = Time.time;
-            tc++;
-            if (tc == 2)
+            alarmTapCount++;
+            if (alarmTapCount == 2)
             {
                 transform.GetChild(2).GetComponent<Image>().sprite = alarmRef2;
             }
-            if (tc == 3)
+            if (alarmTapCount == 3)
             {
                 transform.GetChild(2).GetComponent<Image>().sprite = alarmRef3;
             }
-            if (tc == 4)
+            if (alarmTapCount == 4)
             {
                 transform.GetChild(2).GetComponent<Image>().sprite = alarmRef4;
             }
 
         }
-        if (tc >=4)
+        if (alarmTapCount >=4)
         {
                     hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.SetActive(true);
                     hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = hudRef.transform.GetComponent<IngameHudHandling>().RightAns.FirstChild.ChildNodes[PlayerPrefs.GetInt("UnLockLevelNo", 1) - 1].ChildNodes[0].InnerText;
@@ -998,7 +997,7 @@ public class Gameplay : MonoBehaviour
         if (Time.time - lasttap > taptime&& isLevel9TapActive)
         {
             tapping = false;
-            tc = 0;
+            alarmTapCount = 0;
             transform.GetChild(2).GetComponent<Image>().sprite = null;
             transform.GetChild(2).gameObject.SetActive(false);
             isLevel9TapActive = false;
@@ -1048,7 +1047,7 @@ public class Gameplay : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        islv12NotDone = true;
+        islv12Done = true;
         transform.GetChild(3).gameObject.SetActive(false);
         transform.GetChild(4).gameObject.SetActive(false);
     }
@@ -1056,9 +1055,9 @@ public class Gameplay : MonoBehaviour
     /// <summary>
     /// Called with the chosen digit. Update checks it half a second later through isLevel13Active.
     /// </summary>
-    public void Level13RightText(string n)
+    public void Level13RightText(string digit)
     {
-        transform.GetChild(8).GetChild(0).GetComponent<Text>().text = n;
+        transform.GetChild(8).GetChild(0).GetComponent<Text>().text = digit;
         isLevel13Active = true;
     }
     public void Level13RightAnswer()
@@ -1102,9 +1101,9 @@ public class Gameplay : MonoBehaviour
 
     }
 
-    public void Level15FillBlank(string c1)
+    public void Level15FillBlank(string letter)
     {
-        transform.GetChild(14).GetComponent<Text>().text += c1.ToString();
+        transform.GetChild(14).GetComponent<Text>().text += letter.ToString();
     }
 
     public void Level15RightAns()
@@ -1168,16 +1167,16 @@ public class Gameplay : MonoBehaviour
         {
 
 
-            if (t <= Numeric.Length - 2)
+            if (digitIndex <= Numeric.Length - 2)
             {
-                t++;
+                digitIndex++;
 
-                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[t].ToString();
+                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[digitIndex].ToString();
             }
             else
             {
-                t = 0;
-                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[t].ToString();
+                digitIndex = 0;
+                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[digitIndex].ToString();
             }
         }
     }
@@ -1196,15 +1195,15 @@ public class Gameplay : MonoBehaviour
         {
 
 
-            if (t >= 1)
+            if (digitIndex >= 1)
             {
-                t--;
-                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[t].ToString();
+                digitIndex--;
+                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[digitIndex].ToString();
             }
             else
             {
-                t = Numeric.Length - 1;
-                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[t].ToString();
+                digitIndex = Numeric.Length - 1;
+                transform.GetChild(3).GetChild(0).GetComponent<Text>().text = Numeric[digitIndex].ToString();
             }
         }
     }
@@ -1225,18 +1224,18 @@ public class Gameplay : MonoBehaviour
     /// <summary>
     /// Stores the tapped value for Update to check on the next frame.
     /// </summary>
-    public void Level17AsecndingOrder(int s)
+    public void Level17AsecndingOrder(int value)
     {
-        a = s;
+        tappedValue = value;
         isLevel17Started = true;
     }
     /// <summary>
     /// The tapped button is hidden and remembered so a wrong sequence can show it again.
     /// </summary>
-    public void Level17AsecndingGo(GameObject G)
+    public void Level17AsecndingGo(GameObject button)
     {
-        tappedNumeric.Add(G);
-        G.SetActive(false);
+        tappedNumeric.Add(button);
+        button.SetActive(false);
         isLevel17Started = true;
 
     }
@@ -1323,9 +1322,9 @@ public class Gameplay : MonoBehaviour
 
     public void Level21GreenSignal()
     {
-        // Update recomputes Level21Timer1 from lightTimer on the next frame, so this assignment
+        // Update recomputes Level21Seconds from lightTimer on the next frame, so this assignment
         // lasts only until then.
-        Level21Timer1 = 1;
+        Level21Seconds = 1;
         transform.GetChild(2).GetChild(ranLight).gameObject.SetActive(false);
         isGreenFastActive = false;
         isGreenLightActive = false;
