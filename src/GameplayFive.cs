@@ -89,10 +89,10 @@ public class GameplayFive : MonoBehaviour
     private float lowPassFilterFactor = 1.0f / 60;
 
 
-    float sV;
-    float cV;
-    float pV;
-    float tV;
+    float startHeading;
+    float currentHeading;
+    float previousHeading;
+    float totalTurn;
 
     public Sprite[] Rops;
 
@@ -137,11 +137,11 @@ public class GameplayFive : MonoBehaviour
             Input.location.Start();
             Input.compass.enabled = true;
 
-            cV = 0;
-            tV = 0f;
+            currentHeading = 0;
+            totalTurn = 0f;
             // The start and previous headings both begin at the current heading.
-            sV = Input.compass.trueHeading;
-            pV = Input.compass.trueHeading;
+            startHeading = Input.compass.trueHeading;
+            previousHeading = Input.compass.trueHeading;
         }
 
         hudRef = transform.parent.parent.GetChild(2).gameObject;

@@ -46,7 +46,7 @@ public class GameplaySix : MonoBehaviour
 
     public bool isDragR = false;
 
-    float sV, cV, pV, tV;
+    float startHeading, currentHeading, previousHeading, totalTurn;
     Color32[] pix;
     int greenBtnTap = 0, dragCount = 0, tapCount = 0;
     public Sprite[] BateryImage;
@@ -97,13 +97,12 @@ private static System.Collections.Generic.Dictionary<string, int> dg;
         {
             Input.location.Start();
             Input.compass.enabled = true;
-            // cV is the current heading, pV the previous heading and tV the accumulated turn in
-            // degrees. All three start from the heading at load time, so the turn is measured
-            // relative to where the phone pointed then.
-            cV = 0;
-            tV = 0;
-            sV = Input.compass.trueHeading;
-            pV = Input.compass.trueHeading;
+            // totalTurn is the accumulated turn in degrees. previousHeading starts at the heading
+            // at load time, so the turn is measured relative to where the phone pointed then.
+            currentHeading = 0;
+            totalTurn = 0;
+            startHeading = Input.compass.trueHeading;
+            previousHeading = Input.compass.trueHeading;
         }
 
 
@@ -410,49 +409,50 @@ private static System.Collections.Generic.Dictionary<string, int> dg;
 
             case "110":
                 // Compass headings run 0 to 360. A jump of 100 or more between frames is taken as
-                // crossing north rather than a real turn. Decreasing headings add to tV and
+                // crossing north rather than a real turn. Decreasing headings add to totalTurn and
                 // increasing headings subtract.
                 if (!isNextLevelActive && !hudRef.transform.GetComponent<IngameHudHandling>().isCheatActive)
                 {
-                    cV = Input.compass.trueHeading;
-                    // A direct decrease adds the difference. For example, pV 40 and cV 30 add 10.
-                    if (cV < pV && Mathf.Abs(pV - cV) < 100f)
+                    currentHeading = Input.compass.trueHeading;
+                    // A direct decrease adds the difference. For example, previousHeading 40 and
+                    // currentHeading 30 add 10.
+                    if (currentHeading < previousHeading && Mathf.Abs(previousHeading - currentHeading) < 100f)
                     {
-                        tV += Mathf.Abs(pV - cV);
-                        pV = cV;
+                        totalTurn += Mathf.Abs(previousHeading - currentHeading);
+                        previousHeading = currentHeading;
                         Debug.Log("R1");
                     }
-                    else if (cV > pV && Mathf.Abs(pV - cV) > 100f)
+                    else if (currentHeading > previousHeading && Mathf.Abs(previousHeading - currentHeading) > 100f)
                     {
-                        tV -= (Mathf.Abs(pV - cV) - 360);
-                        pV = cV;
+                        totalTurn -= (Mathf.Abs(previousHeading - currentHeading) - 360);
+                        previousHeading = currentHeading;
                         Debug.Log("R2");
                     }
-                    else if (cV < pV && Mathf.Abs(pV - cV) > 100f)
+                    else if (currentHeading < previousHeading && Mathf.Abs(previousHeading - currentHeading) > 100f)
                     {
-                        tV += (Mathf.Abs(pV - cV) - 360);
-                        pV = cV;
+                        totalTurn += (Mathf.Abs(previousHeading - currentHeading) - 360);
+                        previousHeading = currentHeading;
                         Debug.Log("R3");
                     }
-                    else if (cV > pV && Mathf.Abs(pV - cV) < 100f)
+                    else if (currentHeading > previousHeading && Mathf.Abs(previousHeading - currentHeading) < 100f)
                     {
-                        tV -= Mathf.Abs(pV - cV);
-                        pV = cV;
+                        totalTurn -= Mathf.Abs(previousHeading - currentHeading);
+                        previousHeading = currentHeading;
                         Debug.Log("R4");
                     }
 
-                    // Turning the wrong way cannot build up a debt: tV is clamped at 0.
-                    if (tV < 0f)
+                    // Turning the wrong way cannot build up a debt: totalTurn is clamped at 0.
+                    if (totalTurn < 0f)
                     {
-                        tV = 0;
+                        totalTurn = 0;
                         Debug.Log("R5");
                     }
-                    else if (tV <= 360 && tV > 0)
+                    else if (totalTurn <= 360 && totalTurn > 0)
                     {
                         Debug.Log("ZeroComplate");
-                        if (tV > 10)
+                        if (totalTurn > 10)
                         {
-                            transform.GetChild(1).GetComponent<Image>().fillAmount = tV / 360f;
+                            transform.GetChild(1).GetComponent<Image>().fillAmount = totalTurn / 360f;
                         }
                         else
                         {
@@ -460,7 +460,7 @@ private static System.Collections.Generic.Dictionary<string, int> dg;
                         }
 
                     }
-                    else if (tV <= 720f && tV > 360 && !isLv117Done)
+                    else if (totalTurn <= 720f && totalTurn > 360 && !isLv117Done)
                     {
                         isLv117Done = true;
                         transform.GetChild(1).GetComponent<Image>().fillAmount = 1;

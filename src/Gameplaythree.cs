@@ -91,10 +91,10 @@ public class Gameplaythree : MonoBehaviour {
     bool isLv49Done;
     bool isLv59Done;
     int frog;
-    float sV;
-    float cV;
-    float pV;
-    float tV; 
+    float startHeading;
+    float currentHeading;
+    float previousHeading;
+    float totalTurn; 
     float fingerTimer;
     int lifeCount = 5;
 
@@ -125,16 +125,16 @@ public class Gameplaythree : MonoBehaviour {
         hudRef = transform.parent.parent.GetChild(2).gameObject;
         hudRef.transform.GetComponent<IngameHudHandling>().iqQuestionText.text = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString() + " of 165";
 
-        // The compass level starts location services and the compass, and takes the current
-        // heading as its reference. tV starts at 0 so only turning made after loading counts.
+        // The compass level starts location services and the compass, and takes the current heading
+        // as its reference. totalTurn starts at 0 so only turning made after loading counts.
         if (PlayerPrefs.GetInt("UnLockLevelNo")==52)
         {
             Input.location.Start();
             Input.compass.enabled = true;
-            cV = 0;
-            tV = 0;
-            sV = Input.compass.trueHeading;
-            pV = Input.compass.trueHeading;
+            currentHeading = 0;
+            totalTurn = 0;
+            startHeading = Input.compass.trueHeading;
+            previousHeading = Input.compass.trueHeading;
         } else if (PlayerPrefs.GetInt("UnLockLevelNo") == 65) {
 
             pix = t2.GetPixels32();
@@ -179,58 +179,59 @@ public class Gameplaythree : MonoBehaviour {
                     transform.GetChild(1).GetComponent<Image>().sprite = Screw[0];
                     isBoxRotate = false;
                 }
-                // The heading is accumulated into tV so that the total turn counts, not the raw
-                // angle. A jump larger than 100 degrees between frames is taken as a wrap past
-                // 0/360 and is corrected by 360. For example, pV 20 and cV 10 add 10 to tV, and pV
-                // 10 and cV 350 add 20 to tV.
-                cV = Input.compass.trueHeading;
-                if (cV < pV && Mathf.Abs(pV - cV) < 100)
+                // The heading is accumulated into totalTurn so that the total turn counts, not the
+                // raw angle. A jump larger than 100 degrees between frames is taken as a wrap past
+                // 0/360 and is corrected by 360. For example, previousHeading 20 and currentHeading
+                // 10 add 10 to totalTurn, and previousHeading 10 and currentHeading 350 add 20 to
+                // totalTurn.
+                currentHeading = Input.compass.trueHeading;
+                if (currentHeading < previousHeading && Mathf.Abs(previousHeading - currentHeading) < 100)
                 {
-                    tV += Mathf.Abs(pV - cV);
-                    pV = cV;
+                    totalTurn += Mathf.Abs(previousHeading - currentHeading);
+                    previousHeading = currentHeading;
                 }
-                else if (cV > pV && Mathf.Abs(pV - cV) > 100)
+                else if (currentHeading > previousHeading && Mathf.Abs(previousHeading - currentHeading) > 100)
                 {
-                    tV -= Mathf.Abs(pV - cV) - 360;
-                    pV = cV;
+                    totalTurn -= Mathf.Abs(previousHeading - currentHeading) - 360;
+                    previousHeading = currentHeading;
                 }
-                else if (cV < pV && Mathf.Abs(pV - cV) > 100)
+                else if (currentHeading < previousHeading && Mathf.Abs(previousHeading - currentHeading) > 100)
                 {
-                    tV += Mathf.Abs(pV - cV) - 360;
-                    pV = cV;
+                    totalTurn += Mathf.Abs(previousHeading - currentHeading) - 360;
+                    previousHeading = currentHeading;
                 }
-                else if (cV > pV && Mathf.Abs(pV - cV) < 100)
+                else if (currentHeading > previousHeading && Mathf.Abs(previousHeading - currentHeading) < 100)
                 {
-                    tV -= Mathf.Abs(pV - cV);
-                    pV = cV;
+                    totalTurn -= Mathf.Abs(previousHeading - currentHeading);
+                    previousHeading = currentHeading;
                 }
 
-                // tV is clamped at 0, so turning the other way first cannot build up a debt the
-                // player must undo. Each band of tV below picks the screw sprite for the current
-                // amount of turning.
-                if (tV < 0)
+                // totalTurn is clamped at 0, so turning the other way first cannot build up a debt
+                // the player must undo. Each band of totalTurn below picks the screw sprite for the
+                // current amount of turning.
+                if (totalTurn < 0)
                 {
-                    tV = 0;
+                    totalTurn = 0;
                 }
-                else if (tV <= 180 && tV > 0)
+                else if (totalTurn <= 180 && totalTurn > 0)
                 {
-                    // This runs on every frame while tV is in this band, so OnBoxRotate is queued
-                    // many times. Each call only raises isBoxRotate, which the top of this case
-                    // uses to reset the sprite to Screw[0].
+                    // This runs on every frame while totalTurn is in this band, so OnBoxRotate is
+                    // queued many times. Each call only raises isBoxRotate, which the top of this
+                    // case uses to reset the sprite to Screw[0].
                     Invoke("OnBoxRotate", 1.5f);
                 }
-                else if (tV <= 360 && tV > 180)
+                else if (totalTurn <= 360 && totalTurn > 180)
                 {
                     transform.GetChild(1).GetComponent<Image>().sprite = Screw[1];
                 }
-                else if (tV <= 720 && tV > 360)
+                else if (totalTurn <= 720 && totalTurn > 360)
                 {
                     if (isLv49Done == false)
                     {
                         transform.GetChild(1).GetComponent<Image>().sprite = Screw[2];
                     }
                 }
-                else if (tV <= 1080 && tV > 720)
+                else if (totalTurn <= 1080 && totalTurn > 720)
                 {
                     if (isLv49Done == false)
                     {
@@ -241,10 +242,10 @@ public class Gameplaythree : MonoBehaviour {
                         Debug.Log("TwoComplate");
                     }
                 }
-                else if (tV <= 1440 && tV > 1080)
+                else if (totalTurn <= 1440 && totalTurn > 1080)
                 {
                 }
-                else if (tV > 1440)
+                else if (totalTurn > 1440)
                 {
                 }
                 // After a right answer, the next tap loads the next level. The same pattern is
