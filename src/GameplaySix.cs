@@ -56,7 +56,6 @@ public class GameplaySix : MonoBehaviour
 	
 	float yLevel107Pos;
 
-private static System.Collections.Generic.Dictionary<string, int> dg;
     #endregion Private_Fields
 
     #region Public_Static_Fields

@@ -66,8 +66,6 @@ public class Gameplayseven : MonoBehaviour
 
     public static Gameplayseven gamePlay7Instance;
 
-    private static Dictionary<string, int> di;
-
     // Use this for initialization
     private void Start()
     {

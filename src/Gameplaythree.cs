@@ -110,7 +110,6 @@ public class Gameplaythree : MonoBehaviour {
     // --------------------
 
     public static Gameplaythree gamePlay3Instance;
-    static Dictionary<string, int> dj;
 
     /// <summary>
     /// Only the first instance becomes the static reference. Later instances leave it unchanged.
