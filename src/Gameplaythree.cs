@@ -23,7 +23,7 @@ public class Gameplaythree : MonoBehaviour {
     bool isLevelStickStart;
     bool isBoxRotate;
     public Sprite openBox;
-    int t;
+    int digitIndex;
     int lockCounter;
     string s;
     public GameObject hudRef;
@@ -664,18 +664,18 @@ public class Gameplaythree : MonoBehaviour {
 
             case "60":
                 // lv60
-                bool a = BatteryLevelPlugin.ischarging();
+                bool isCharging = BatteryLevelPlugin.ischarging();
                 // The charging state is polled every frame. isLv60Done keeps the animation and the
                 // delayed answer from being started more than once while the phone stays plugged
                 // in.
-                if (a && !isLv60Done)
+                if (isCharging && !isLv60Done)
                 {
                     isLv60Done = true;
                     transform.GetChild(1).GetComponent<Animator>().enabled = true;
                     Invoke("Level60RightAnswer", 8);
                     Debug.Log("scuccess");
                 }
-                Debug.Log(a);
+                Debug.Log(isCharging);
 
                 if (isNextLevelActive == true)
                 {
@@ -821,8 +821,7 @@ public class Gameplaythree : MonoBehaviour {
         GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
         sound.name = "LooseLife";
         hudRef.GetComponent<IngameHudHandling>().CounterTime -= 10;
-        var t = int.Parse(hudRef.transform.GetChild(4).GetChild(0).GetComponent<Text>().text);
-        lifeCount = t;
+        lifeCount = int.Parse(hudRef.transform.GetChild(4).GetChild(0).GetComponent<Text>().text);
         lifeCount--;
         PlayerPrefs.SetInt("LifeValue", lifeCount);
         hudRef.transform.GetChild(4).GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetInt("LifeValue").ToString();
@@ -1089,32 +1088,32 @@ public class Gameplaythree : MonoBehaviour {
 
     public void Level55PlusAlphabet()
     {
-        // This cycles the digit through 0–9. t goes up while it is at most 8 (LineCount.Length −
-        // 2), and from 9 it wraps to 0.
-        if (t <= (LineCount.Length - 2))
+        // This cycles the digit through 0–9. digitIndex goes up while it is at most 8
+        // (LineCount.Length − 2), and from 9 it wraps to 0.
+        if (digitIndex <= (LineCount.Length - 2))
         {
-            t++;
-            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[t].ToString();
+            digitIndex++;
+            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[digitIndex].ToString();
         }
         else
         {
-            t = 0;
-            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[t].ToString();
+            digitIndex = 0;
+            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[digitIndex].ToString();
         }
     }
 
     public void Level55MinusAlphbet()
     {
         // The mirror of the plus button: from 0 it wraps to 9.
-        if (t >= 1)
+        if (digitIndex >= 1)
         {
-            t--;
-            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[t].ToString();
+            digitIndex--;
+            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[digitIndex].ToString();
         }
         else
         {
-            t = 9;
-            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[t].ToString();
+            digitIndex = LineCount.Length - 1;
+            transform.GetChild(7).GetChild(0).GetComponent<Text>().text = LineCount[digitIndex].ToString();
         }
     }
 
@@ -1169,11 +1168,11 @@ public class Gameplaythree : MonoBehaviour {
             }
         }
     }
-    public void Level56FillBlank(string c)
+    public void Level56FillBlank(string letter)
     {
         // Letters are appended with no length limit. Level56DeleteAplhabet is the only way to
         // remove them.
-        transform.GetChild(14).GetComponent<Text>().text += c.ToString();
+        transform.GetChild(14).GetComponent<Text>().text += letter.ToString();
     }
     public void Level56DeleteAplhabet()
     {
