@@ -36,7 +36,7 @@ public class GameplayFour : MonoBehaviour {
 
     private int[] asceValue = { 91, 95, -1, 100, -100, 20, 0 };
     private List<GameObject> tappedNumeric = new List<GameObject>();
-    private int cg, b, i, t = 0, av, a;
+    private int garbageCount, childIndex, numberIndex, angleIndex = 0, ascendingIndex, tappedValue;
     private int lifeCount = 5, ropCount;
     private float textTimer;
     #endregion
@@ -210,9 +210,9 @@ public class GameplayFour : MonoBehaviour {
 					// InstallTime must hold a number written by DateTime.ToBinary, or
 					// Convert.ToInt64 throws a FormatException. The difference is only logged.
 					long install  = Convert.ToInt64 (PlayerPrefs.GetString ("InstallTime"));
-					DateTime TargetDate = DateTime.FromBinary(install);
+					DateTime installDate = DateTime.FromBinary(install);
 
-					difference = now.Subtract (TargetDate);
+					difference = now.Subtract (installDate);
 
 
 					Debug.Log ("time find  " + difference.TotalMinutes);
@@ -258,8 +258,8 @@ public class GameplayFour : MonoBehaviour {
 					TimeSpan difference;
 					DateTime now = DateTime.Now;
 					long install  = Convert.ToInt64 (PlayerPrefs.GetString ("InstallTime"));
-					DateTime TargetDate = DateTime.FromBinary(install);
-					difference = now.Subtract (TargetDate);
+					DateTime installDate = DateTime.FromBinary(install);
+					difference = now.Subtract (installDate);
 						
 					Debug.Log ("time find  " + difference.TotalMinutes);
 					if (PlayerPrefs.GetInt ("RateUsOnce", 0) == 0) {
@@ -306,14 +306,14 @@ public class GameplayFour : MonoBehaviour {
 				// Each tap is checked against the next entry of asceValue. All seven must match in
 				// order; a single mismatch resets the index, costs a life and brings back every
 				// tapped number.
-				if (a == asceValue[av]) {
-					av++;
-					if (av == 7) {
-						av = 0;	
+				if (tappedValue == asceValue[ascendingIndex]) {
+					ascendingIndex++;
+					if (ascendingIndex == asceValue.Length) {
+						ascendingIndex = 0;	
 						Level76RightAns ();
 					}
-				}else if(a != asceValue[av]) {
-					av = 0;				
+				}else if(tappedValue != asceValue[ascendingIndex]) {
+					ascendingIndex = 0;				
 					LevelWrongAns ();
 					foreach (GameObject GO in tappedNumeric) {
 						GO.SetActive (true);
@@ -477,8 +477,8 @@ public class GameplayFour : MonoBehaviour {
 					TimeSpan difference;
 					DateTime now = DateTime.Now;
 					long install  = Convert.ToInt64 (PlayerPrefs.GetString ("InstallTime"));
-					DateTime TargetDate = DateTime.FromBinary(install);
-					difference = now.Subtract (TargetDate);
+					DateTime installDate = DateTime.FromBinary(install);
+					difference = now.Subtract (installDate);
 						
 					Debug.Log ("time find  " + difference.TotalMinutes);
 					if (PlayerPrefs.GetInt ("RateUsOnce", 0) == 0) {
@@ -515,10 +515,10 @@ public class GameplayFour : MonoBehaviour {
 				// after the first then gets its sprite from Rops[index-1], so Rops needs at least
 				// childCount-1 entries.
 				if (hits.Length == 5) {
-					for (b = 1; b <= transform.childCount - 1; b++) {
-						transform.GetChild(b).GetComponent<Image>().sprite = Rops[b-1];
-						transform.GetChild(b).GetComponent<Animation>().enabled = true;
-						transform.GetChild(b).GetComponent<Animation>().Play();
+					for (childIndex = 1; childIndex <= transform.childCount - 1; childIndex++) {
+						transform.GetChild(childIndex).GetComponent<Image>().sprite = Rops[childIndex-1];
+						transform.GetChild(childIndex).GetComponent<Animation>().enabled = true;
+						transform.GetChild(childIndex).GetComponent<Animation>().Play();
 					}
 					Invoke ("Level84RightAns", 1f);
 				}
@@ -572,8 +572,8 @@ public class GameplayFour : MonoBehaviour {
 					TimeSpan difference;
 					DateTime now = DateTime.Now;
 					long install  = Convert.ToInt64 (PlayerPrefs.GetString ("InstallTime"));
-					DateTime TargetDate = DateTime.FromBinary(install);
-					difference = now.Subtract (TargetDate);
+					DateTime installDate = DateTime.FromBinary(install);
+					difference = now.Subtract (installDate);
 						
 					Debug.Log ("time find  " + difference.TotalMinutes);
 					if (PlayerPrefs.GetInt ("RateUsOnce", 0) == 0) {
@@ -686,29 +686,30 @@ public class GameplayFour : MonoBehaviour {
 	{
         if(PlayerPrefs.GetInt("UnLockLevelNo",1) == 80)
         {
-            // The condition i <= Length-2 means i reaches at most 6 before it wraps.
-            if (i <= TotalNumeric.Length - 2)
+            // The condition numberIndex <= Length-2 means numberIndex reaches at most 6 before it
+            // wraps.
+            if (numberIndex <= TotalNumeric.Length - 2)
             {
-                i++;
-                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[i].ToString();              
+                numberIndex++;
+                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[numberIndex].ToString();              
             }
             else
             {
-                i = 0;
-                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[i].ToString();
+                numberIndex = 0;
+                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[numberIndex].ToString();
             }
         }
         else
         {
-            if(t <= NumericAngle.Length - 2)
+            if(angleIndex <= NumericAngle.Length - 2)
             {
-                t++;
-                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[t].ToString();
+                angleIndex++;
+                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[angleIndex].ToString();
             }
             else
             {
-                t = 0;
-                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[t].ToString();
+                angleIndex = 0;
+                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[angleIndex].ToString();
             }
            
         }
@@ -717,32 +718,32 @@ public class GameplayFour : MonoBehaviour {
     {
         if (PlayerPrefs.GetInt("UnLockLevelNo", 1) == 80)
         {
-            if (i >= 1)
+            if (numberIndex >= 1)
             {
-                i--;
-                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[i].ToString();
+                numberIndex--;
+                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[numberIndex].ToString();
 
             }
             else
             {
                 // Going below zero wraps to 6, the last index of TotalNumeric.
-                i = 6;
-                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[i].ToString();
+                numberIndex = TotalNumeric.Length - 1;
+                transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[numberIndex].ToString();
 
             }
         }
         else
         {
-            if (t >= 1)
+            if (angleIndex >= 1)
             {
-                t--;
-                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[t].ToString();
+                angleIndex--;
+                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[angleIndex].ToString();
 
             }
             else
             {
-                t = NumericAngle.Length - 1;
-                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[t].ToString();
+                angleIndex = NumericAngle.Length - 1;
+                transform.GetChild(5).GetChild(0).GetComponent<Text>().text = NumericAngle[angleIndex].ToString();
             }
 
         }
@@ -765,9 +766,9 @@ public class GameplayFour : MonoBehaviour {
     /// <summary>
     /// Letters are appended as they are tapped. The answer must equal "DAYRATE" exactly, uppercase.
     /// </summary>
-    public void Level68FillBlank(string s1)
+    public void Level68FillBlank(string letter)
     {
-        transform.GetChild(1).GetComponent<Text>().text += s1.ToString();
+        transform.GetChild(1).GetComponent<Text>().text += letter.ToString();
     }
     public void Level68DeleteAplhabet()
     {
@@ -857,22 +858,22 @@ public class GameplayFour : MonoBehaviour {
         cnt71Level = 0;
 		posx = Input.mousePosition.x / Screen.width * 2048;
 		posy = Input.mousePosition.y / Screen.height * 1536;
-		int xx = (int)posx; 
-		int yy = (int)posy;
+		int centerX = (int)posx; 
+		int centerY = (int)posy;
 
 		for (int x = 0; x <= brushWidth; x++) {
 			// Column height for a circle: with brushWidth 5, x=3 gives ceil(sqrt(25-9)) = 4.
 			int maxY = (int)Mathf.Ceil (Mathf.Sqrt((brushWidth * brushWidth) - (x * x)));
 			for (int y = 0; y <= maxY; y++) {
 
-				int pX = xx + x;
-				int mX = xx - x;
-				int pY = yy + y;
-				int mY = yy - y;
-				texture.SetPixel (pX, pY, new Color32 (255, 255, 255, 0));
-				texture.SetPixel (mX, pY, new Color32 (255, 255, 255, 0));
-				texture.SetPixel (pX, mY, new Color32 (255, 255, 255, 0));
-				texture.SetPixel (mX, mY, new Color32 (255, 255, 255, 0));
+				int right = centerX + x;
+				int left = centerX - x;
+				int top = centerY + y;
+				int bottom = centerY - y;
+				texture.SetPixel (right, top, new Color32 (255, 255, 255, 0));
+				texture.SetPixel (left, top, new Color32 (255, 255, 255, 0));
+				texture.SetPixel (right, bottom, new Color32 (255, 255, 255, 0));
+				texture.SetPixel (left, bottom, new Color32 (255, 255, 255, 0));
 
 
 			}
@@ -1016,10 +1017,10 @@ public class GameplayFour : MonoBehaviour {
 		garbage.transform.position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0);
 		if (Vector3.Distance (garbage.transform.position, Level75EndPos) < 100f) {
 			Destroy (garbage);
-			cg++;
-			if (cg == 6) {
+			garbageCount++;
+			if (garbageCount == 6) {
 				Level75RightAns ();
-				cg = 0;
+				garbageCount = 0;
 			}
 		}
 	}
@@ -1040,19 +1041,19 @@ public class GameplayFour : MonoBehaviour {
 	/// <summary>
 	/// The button's numeric value is stored for Update to check on the next frame.
 	/// </summary>
-	public void Level76AsecndingOrder(int s)
+	public void Level76AsecndingOrder(int value)
 	{
-		a = s;
-		Debug.Log (a);
+		tappedValue = value;
+		Debug.Log (tappedValue);
 		isLevel76Started = true;
 	}
 	/// <summary>
 	/// Tapped numbers are hidden and remembered, so a wrong order can bring them all back.
 	/// </summary>
-	public void Level76AsecndingGo(GameObject G)
+	public void Level76AsecndingGo(GameObject button)
 	{
-		tappedNumeric.Add (G);
-		G.SetActive (false);
+		tappedNumeric.Add (button);
+		button.SetActive (false);
 		isLevel76Started = true;
 	}
 	#endregion
