@@ -98,7 +98,7 @@ public class GameplayFive : MonoBehaviour
 
     bool isDrage;
 
-    bool islv94NotDone = false;
+    bool islv94Done = false;
 
     /// <summary>
     /// Only the first instance assigns itself here; later instances leave the static reference
@@ -234,8 +234,8 @@ public class GameplayFive : MonoBehaviour
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
 
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    GameObject clone1 = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    clone1.name = "LevelCompletion";
+                    GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    clone.name = "LevelCompletion";
                     isLevel88Done = false;
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
@@ -438,11 +438,11 @@ public class GameplayFive : MonoBehaviour
                     }
                 }
 
-                // islv94NotDone lets the delayed answer be scheduled only once. Without it, a new
+                // islv94Done lets the delayed answer be scheduled only once. Without it, a new
                 // Invoke would be queued every frame while ropCount stays at 3 or more.
-                if (ropCount >= 3 && !islv94NotDone)
+                if (ropCount >= 3 && !islv94Done)
                 {
-                    islv94NotDone = true;
+                    islv94Done = true;
                     Invoke("Level94RightAns", 1f);
                 }
                 if (isNextLevelActive && Input.GetMouseButtonDown(0))
@@ -464,15 +464,15 @@ public class GameplayFive : MonoBehaviour
                 // sqrMagnitude 2.44 ≥ 2.25 counts as a shake.
                 deltaAcceleration = acceleration - lowPassValue;
 
-                Vector3 linearAcceleration = new Vector3(0, Input.acceleration.y, 0);
+                Vector3 verticalAcceleration = new Vector3(0, Input.acceleration.y, 0);
 
-                Vector3 linearVectorFilter = Vector3.Lerp(lowPassValue, acceleration, lowPassFilterFactor);
+                Vector3 filteredValue = Vector3.Lerp(lowPassValue, acceleration, lowPassFilterFactor);
 
                 // A second test on the y reading alone, so a shake along y can also pass the
                 // threshold.
-                Vector3 linearFilter = linearAcceleration - linearVectorFilter;
+                Vector3 verticalDelta = verticalAcceleration - filteredValue;
 
-                if (deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold || linearFilter.sqrMagnitude >= shakeDetectionThreshold)
+                if (deltaAcceleration.sqrMagnitude >= shakeDetectionThreshold || verticalDelta.sqrMagnitude >= shakeDetectionThreshold)
                 {
                     // isShakeActive makes the shake count once. While the cheat is active, shakes
                     // are ignored.
@@ -798,16 +798,16 @@ public class GameplayFive : MonoBehaviour
     /// </summary>
     public void CompleteAns()
     {
-        GameObject refObj = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
+        GameObject nextLevel = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
         // The clone is named after its level number, because Update's switch selects the behaviour
         // from that name.
-        refObj.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
-        refObj.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
-        refObj.transform.localPosition = Vector3.zero;
-        refObj.transform.localScale = new Vector3(1, 1, 1);
+        nextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
+        nextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
+        nextLevel.transform.localPosition = Vector3.zero;
+        nextLevel.transform.localScale = new Vector3(1, 1, 1);
         // Zero offsets stretch the level to fill its parent exactly.
-        refObj.transform.GetComponent<RectTransform>().offsetMax = new Vector2(0, 0);
-        refObj.transform.GetComponent<RectTransform>().offsetMin = new Vector2(0, 0);
+        nextLevel.transform.GetComponent<RectTransform>().offsetMax = new Vector2(0, 0);
+        nextLevel.transform.GetComponent<RectTransform>().offsetMin = new Vector2(0, 0);
 
         // The new level was added as the last child, so child 0 is still the finished level.
         // Destroy takes effect at the end of the frame, so this script can still finish running.
@@ -1062,10 +1062,10 @@ public class GameplayFive : MonoBehaviour
     /// <summary>
     /// Accepts a letter only when the box is empty, so the answer holds at most one character.
     /// </summary>
-    public void Level93FillBlank(string c)
+    public void Level93FillBlank(string letter)
     {
         if (transform.GetChild(2).GetComponent<Text>().text == string.Empty)
-            transform.GetChild(2).GetComponent<Text>().text = c.ToString();
+            transform.GetChild(2).GetComponent<Text>().text = letter.ToString();
     }
 
     public void Level93DeleteAplhabet()
@@ -1116,9 +1116,9 @@ public class GameplayFive : MonoBehaviour
         }
     }
 
-    public void Level96TapNo(string c)
+    public void Level96TapNo(string digit)
     {
-        transform.GetChild(7).GetComponent<Text>().text = c;
+        transform.GetChild(7).GetComponent<Text>().text = digit;
     }
 
     public void Level96RightAns()
@@ -1292,7 +1292,7 @@ public class GameplayFive : MonoBehaviour
         }
         else
         {
-            i = 5;
+            i = TotalNumeric.Length - 1;
             transform.GetChild(2).GetChild(0).GetComponent<Text>().text = TotalNumeric[i].ToString();
         }
     }
