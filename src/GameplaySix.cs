@@ -194,9 +194,9 @@ public class GameplaySix : MonoBehaviour
 					hudRef.SetActive(false);
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-					 GameObject a;
-                    a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    a.name = "LevelCompletion";
+					 GameObject sound;
+                    sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    sound.name = "LevelCompletion";
                     // The interstitial is skipped once "adsremoved" is nonzero.
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
@@ -208,17 +208,16 @@ public class GameplaySix : MonoBehaviour
                     // panel is shown.
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
-                        System.TimeSpan diff5;
+                        System.TimeSpan difference;
 
-                        System.DateTime now4 = System.DateTime.Now;
-                        string s2 = PlayerPrefs.GetString("InstallTime");
-                        long temp4 = System.Convert.ToInt64(s2);
-                        System.DateTime then4 = System.DateTime.FromBinary(temp4);
+                        System.DateTime now = System.DateTime.Now;
+                        long install = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                        System.DateTime installDate = System.DateTime.FromBinary(install);
                         // The elapsed time since install is only logged here. It does not decide
                         // whether the prompt appears.
-                        diff5 = now4.Subtract(then4);
+                        difference = now.Subtract(installDate);
 
-                        Debug.Log("time find  " + diff5.TotalMinutes);
+                        Debug.Log("time find  " + difference.TotalMinutes);
 
                         hudRef.transform.GetComponent<IngameHudHandling>().rateUsPanel.SetActive(true);
                     }
@@ -240,9 +239,9 @@ public class GameplaySix : MonoBehaviour
                     hudRef.SetActive(false);
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-					 GameObject a;
-                    a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    a.name = "LevelCompletion";
+					 GameObject sound;
+                    sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    sound.name = "LevelCompletion";
 
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
@@ -250,15 +249,14 @@ public class GameplaySix : MonoBehaviour
                     }
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
-                        System.TimeSpan diff5;
+                        System.TimeSpan difference;
 
-                        System.DateTime now4 = System.DateTime.Now;
-                        string s2 = PlayerPrefs.GetString("InstallTime");
-                        long temp4 = System.Convert.ToInt64(s2);
-                        System.DateTime then4 = System.DateTime.FromBinary(temp4);
-                        diff5 = now4.Subtract(then4);
+                        System.DateTime now = System.DateTime.Now;
+                        long install = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                        System.DateTime installDate = System.DateTime.FromBinary(install);
+                        difference = now.Subtract(installDate);
 
-                        Debug.Log("time find  " + diff5.TotalMinutes);
+                        Debug.Log("time find  " + difference.TotalMinutes);
 
                         hudRef.transform.GetComponent<IngameHudHandling>().rateUsPanel.SetActive(true);
                     }
@@ -357,24 +355,23 @@ public class GameplaySix : MonoBehaviour
                     hudRef.SetActive(false);
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-					 GameObject a;
-                    a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    a.name = "LevelCompletion";
+					 GameObject sound;
+                    sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
-                        System.TimeSpan diff5;
+                        System.TimeSpan difference;
 
-                        System.DateTime now4 = System.DateTime.Now;
-                        string s2 = PlayerPrefs.GetString("InstallTime");
-                        long temp4 = System.Convert.ToInt64(s2);
-                        System.DateTime then4 = System.DateTime.FromBinary(temp4);
-                        diff5 = now4.Subtract(then4);
+                        System.DateTime now = System.DateTime.Now;
+                        long install = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                        System.DateTime installDate = System.DateTime.FromBinary(install);
+                        difference = now.Subtract(installDate);
 
-                        Debug.Log("time find  " + diff5.TotalMinutes);
+                        Debug.Log("time find  " + difference.TotalMinutes);
 
                         hudRef.transform.GetComponent<IngameHudHandling>().rateUsPanel.SetActive(true);
                     }
@@ -570,24 +567,23 @@ public class GameplaySix : MonoBehaviour
                     hudRef.SetActive(false);
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-					 GameObject a;
-                    a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    a.name = "LevelCompletion";
+					 GameObject sound;
+                    sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
-                        System.TimeSpan diff5;
+                        System.TimeSpan difference;
 
-                        System.DateTime now4 = System.DateTime.Now;
-                        string s2 = PlayerPrefs.GetString("InstallTime");
-                        long temp4 = System.Convert.ToInt64(s2);
-                        System.DateTime then4 = System.DateTime.FromBinary(temp4);
-                        diff5 = now4.Subtract(then4);
+                        System.DateTime now = System.DateTime.Now;
+                        long install = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                        System.DateTime installDate = System.DateTime.FromBinary(install);
+                        difference = now.Subtract(installDate);
 
-                        Debug.Log("time find  " + diff5.TotalMinutes);
+                        Debug.Log("time find  " + difference.TotalMinutes);
 
                         hudRef.transform.GetComponent<IngameHudHandling>().rateUsPanel.SetActive(true);
                     }
@@ -688,18 +684,18 @@ public class GameplaySix : MonoBehaviour
     //-----------------------------
     public void CompleteAns()
     {
-        GameObject a;
+        GameObject nextLevel;
         // The new level is parented before the old one is destroyed. The old page stays child 0
         // because new children are added last, and Destroy takes effect only after this frame.
         // This is why the order matters.
-        a = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
-        a.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
-        a.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
-        a.transform.localPosition = Vector3.zero;
-        a.transform.localScale = new Vector3(1f, 1f, 1f);
+        nextLevel = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
+        nextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
+        nextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
+        nextLevel.transform.localPosition = Vector3.zero;
+        nextLevel.transform.localScale = new Vector3(1f, 1f, 1f);
         // Zero offsets stretch the level to fill its parent.
-        a.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-        a.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+        nextLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+        nextLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
         Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
         hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.SetActive(false);
         // The flag is cleared so a later tap does not load yet another level. The timer is paused
@@ -714,9 +710,9 @@ public class GameplaySix : MonoBehaviour
     //-----------------------------
     public void LevelWrongAns()
     {
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "LooseLife";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "LooseLife";
         hudRef.transform.GetComponent<IngameHudHandling>().CounterTime -= 10f;
         // The count is read from PlayerPrefs, not from the field's default of 5. If "LifeValue"
         // was never saved it reads 0, becomes -1, and the game ends.
@@ -753,9 +749,9 @@ public class GameplaySix : MonoBehaviour
         {
             AppodealWrapper.SharedWrapper.ShowInterstitial();
         }
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "LevelFail";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "LevelFail";
 
     }
 
@@ -801,9 +797,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -817,9 +813,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -833,9 +829,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     /// <summary>
@@ -851,9 +847,9 @@ public class GameplaySix : MonoBehaviour
         transform.GetChild(2).gameObject.SetActive(false);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -905,9 +901,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -921,9 +917,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -964,9 +960,9 @@ public class GameplaySix : MonoBehaviour
         isNextLevelActive = true;
         // Clears the drag flag so the release that solved the level is not judged again.
         isLevel113Started = false;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -997,18 +993,18 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
     // Level115FillBlank() method for Gameplay 6 page
     //-----------------------------
-    public void Level115FillBlank(string s1)
+    public void Level115FillBlank(string letter)
     {
         // Appends the pressed key to the typed answer.
-        transform.GetChild(1).GetComponent<Text>().text += s1.ToString();
+        transform.GetChild(1).GetComponent<Text>().text += letter.ToString();
     }
 
     //-----------------------------
@@ -1038,9 +1034,9 @@ public class GameplaySix : MonoBehaviour
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-			 GameObject a;
-            a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            a.name = "CorrectAnswer";
+			 GameObject sound;
+            sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1059,9 +1055,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -1075,9 +1071,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -1113,9 +1109,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -1168,9 +1164,9 @@ public class GameplaySix : MonoBehaviour
         transform.GetChild(5).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -1185,9 +1181,9 @@ public class GameplaySix : MonoBehaviour
         transform.GetChild(5).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -1201,9 +1197,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -1217,9 +1213,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //-----------------------------
@@ -1236,9 +1232,9 @@ public class GameplaySix : MonoBehaviour
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-			 GameObject a;
-            a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            a.name = "CorrectAnswer";
+			 GameObject sound;
+            sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1249,9 +1245,9 @@ public class GameplaySix : MonoBehaviour
     //-----------------------------
     // Level123FillBlank() method for Gameplay 6 page
     //-----------------------------
-    public void Level123FillBlank(string c)
+    public void Level123FillBlank(string letter)
     {
-        transform.GetChild(1).GetComponent<Text>().text += c.ToString();
+        transform.GetChild(1).GetComponent<Text>().text += letter.ToString();
     }
 
     //-----------------------------
@@ -1298,9 +1294,9 @@ public class GameplaySix : MonoBehaviour
                 PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
                 hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
                 isNextLevelActive = true;
-				 GameObject a;
-                a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                a.name = "CorrectAnswer";
+				 GameObject sound;
+                sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                sound.name = "CorrectAnswer";
             }
         }
         else
@@ -1320,9 +1316,9 @@ public class GameplaySix : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		 GameObject a;
-        a = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        a.name = "CorrectAnswer";
+		 GameObject sound;
+        sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
     #endregion Public_Methods
 }
