@@ -154,23 +154,23 @@ public class Gameplayseven : MonoBehaviour
                         hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0)
                             .gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
+                    var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
                         Quaternion.identity) as GameObject;
-                    g.name = "LevelCompletion";
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
 
-                    var timeVariable = DateTime.Now;
+                    var now = DateTime.Now;
                     // Convert.ToInt64 throws if "InstallTime" is missing or not numeric. GetString
                     // returns an empty string when the key is absent, and ToInt64 throws on that
                     // too. The value must be a DateTime.ToBinary encoding for FromBinary to decode
                     // it.
-                    var l = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    var tempTime = DateTime.FromBinary(l);
-                    var timeVar = timeVariable.Subtract(tempTime);
-                    Debug.Log("time find  " + timeVar.TotalMinutes);
+                    var install = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    var installDate = DateTime.FromBinary(install);
+                    var difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
 
                     // The rate-us panel appears on each inline completion until "RateUsOnce"
                     // becomes non-zero, and this class never sets that key.
@@ -394,18 +394,18 @@ public class Gameplayseven : MonoBehaviour
                         hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0)
                             .gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
+                    var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
                         Quaternion.identity) as GameObject;
-                    g.name = "LevelCompletion";
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
-                    var timeVariable = DateTime.Now;
-                    var l = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    var tempTime = DateTime.FromBinary(l);
-                    var timeVar = timeVariable.Subtract(tempTime);
-                    Debug.Log("time find  " + timeVar.TotalMinutes);
+                    var now = DateTime.Now;
+                    var install = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    var installDate = DateTime.FromBinary(install);
+                    var difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
 
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
@@ -532,18 +532,18 @@ public class Gameplayseven : MonoBehaviour
                         hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0)
                             .gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
+                    var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
                         Quaternion.identity) as GameObject;
-                    g.name = "LevelCompletion";
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
-                    var timeVariable = DateTime.Now;
-                    var l = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    var tempTime = DateTime.FromBinary(l);
-                    var timeVar = timeVariable.Subtract(tempTime);
-                    Debug.Log("time find  " + timeVar.TotalMinutes);
+                    var now = DateTime.Now;
+                    var install = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    var installDate = DateTime.FromBinary(install);
+                    var difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
 
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
@@ -583,18 +583,18 @@ public class Gameplayseven : MonoBehaviour
                         hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0)
                             .gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
+                    var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
                         Quaternion.identity) as GameObject;
-                    g.name = "LevelCompletion";
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
-                    var timeVariable = DateTime.Now;
-                    var l = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    var tempTime = DateTime.FromBinary(l);
-                    var timeVar = timeVariable.Subtract(tempTime);
-                    Debug.Log("time find  " + timeVar.TotalMinutes);
+                    var now = DateTime.Now;
+                    var install = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    var installDate = DateTime.FromBinary(install);
+                    var difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
 
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
@@ -683,14 +683,14 @@ public class Gameplayseven : MonoBehaviour
     /// </summary>
     public void CompleteAns()
     {
-        var tem = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1)),
+        var nextLevel = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1)),
             Vector3.zero, Quaternion.identity) as GameObject;
-        tem.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
-        tem.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
-        tem.transform.localPosition = Vector3.zero;
-        tem.transform.localScale = new Vector3(1, 1, 1);
-        tem.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-        tem.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+        nextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
+        nextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform;
+        nextLevel.transform.localPosition = Vector3.zero;
+        nextLevel.transform.localScale = new Vector3(1, 1, 1);
+        nextLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+        nextLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
         // Destroy is deferred to the end of the frame, so GetChild(0) here is still the old level
         // even though the new one was just added, as long as the parent held only the old level
         // before.
@@ -704,9 +704,9 @@ public class Gameplayseven : MonoBehaviour
 
     public void LevelWrongAns()
     {
-        var sfx = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
             Quaternion.identity) as GameObject;
-        sfx.name = "LooseLife";
+        sound.name = "LooseLife";
         hudRef.transform.GetComponent<IngameHudHandling>().CounterTime -= 10;
         // Lives live in "LifeValue", not in lifeCount, which is reloaded from there on every call.
         // A missing key reads as 0, so the first wrong answer makes it -1 and ends the game.
@@ -739,8 +739,8 @@ public class Gameplayseven : MonoBehaviour
         {
             AppodealWrapper.SharedWrapper.ShowInterstitial();
         }
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "LevelFail";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "LevelFail";
     }
 
     public void OnWrongAnswer()
@@ -780,9 +780,9 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var theSfx = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero,
             Quaternion.identity) as GameObject;
-        theSfx.name = "CorrectAnswer";
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -836,8 +836,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -910,8 +910,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -931,8 +931,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -952,8 +952,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -972,8 +972,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -1002,8 +1002,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     //Level133
@@ -1067,8 +1067,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -1088,8 +1088,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -1182,8 +1182,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -1203,8 +1203,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -1228,8 +1228,8 @@ public class Gameplayseven : MonoBehaviour
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            g.name = "CorrectAnswer";
+            var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1237,9 +1237,9 @@ public class Gameplayseven : MonoBehaviour
         }
     }
 
-    public void Level137FillBlank(string c)
+    public void Level137FillBlank(string letter)
     {
-        transform.GetChild(1).GetComponent<Text>().text += c;
+        transform.GetChild(1).GetComponent<Text>().text += letter;
     }
 
     public void Level137DeleteAplhabet()
@@ -1269,8 +1269,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -1305,8 +1305,8 @@ public class Gameplayseven : MonoBehaviour
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
             transform.parent.parent.GetChild(0).GetComponent<Button>().enabled = true;
-            var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            g.name = "CorrectAnswer";
+            var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
             isCurrentLevelActive = true;
         }
     }
@@ -1364,8 +1364,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
@@ -1385,15 +1385,15 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     #endregion
     #region Level142
-    public void Level142FillBlank(string c)
+    public void Level142FillBlank(string letter)
     {
-        transform.GetChild(15).GetComponent<Text>().text += c;
+        transform.GetChild(15).GetComponent<Text>().text += letter;
     }
     public void Level142DeleteAplhabet()
     {
@@ -1423,8 +1423,8 @@ public class Gameplayseven : MonoBehaviour
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            g.name = "CorrectAnswer";
+            var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1449,8 +1449,8 @@ public class Gameplayseven : MonoBehaviour
         isNextLevelActive = true;
         transform.parent.parent.GetChild(0).GetComponent<Button>().enabled = true;
 
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
         }
     #endregion
 
@@ -1469,8 +1469,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
     #endregion
     #region Level145
@@ -1578,8 +1578,8 @@ public class Gameplayseven : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        var g = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        g.name = "CorrectAnswer";
+        var sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
     #endregion
 }
