@@ -7,23 +7,23 @@ public class BlowEvent : MonoBehaviour
 	private float[] spectrum;
 	public int numSamples;
 	bool isReady;
-	string[] Dname;
+	string[] deviceNames;
 	void Start()
 	{
 		Debug.Log ("hiiiiiiiiiiii"+gameObject.name);
 
 		int i = 0;
-		Dname = new string[Microphone.devices.Length];
+		deviceNames = new string[Microphone.devices.Length];
 		foreach (string device in Microphone.devices)
 		{			
-			Dname[i] = device;
+			deviceNames[i] = device;
 			i++;
-			Debug.Log(Dname[0]);
+			Debug.Log(deviceNames[0]);
 		}
 
 		spectrum = new float[numSamples];
 
-		if (Dname.Length > 0) {
+		if (deviceNames.Length > 0) {
 			RecordSound(); 
 		}
 
@@ -53,12 +53,12 @@ public class BlowEvent : MonoBehaviour
 	public void RecordSound() 
 	{
 		isReady = false;
-		asource.clip = Microphone.Start(Dname[0], false, 1, 44100);                     
+		asource.clip = Microphone.Start(deviceNames[0], false, 1, 44100);                     
 		Invoke("NowPlay", 0.5f);
 	}
 	void NowPlay()
 	{
-		Microphone.End(Dname[0]);
+		Microphone.End(deviceNames[0]);
 		asource.Play();
 		isReady = true;
 		Invoke("RecordSound", 0.5f);

@@ -334,22 +334,22 @@ public class Facebookconnect : MonoBehaviour
                 return;
             }
 
-            string emealid = "Hello";
+            string emailJson = "Hello";
             Debug.Log("Testing Mode4");
             if (graphResult.Error != null)
             {
-                emealid = graphResult.RawResult;
+                emailJson = graphResult.RawResult;
             }
             else
             {
-                emealid = graphResult.RawResult;
+                emailJson = graphResult.RawResult;
 
 
             }
             try
             {
                 Debug.Log("Testing Mode7");
-                var json = Facebook.MiniJSON.Json.Deserialize(emealid) as IDictionary;
+                var json = Facebook.MiniJSON.Json.Deserialize(emailJson) as IDictionary;
                 emailid = json["email"].ToString();
                 Debug.Log("Testing Mode6");
             }

@@ -204,8 +204,8 @@ public class IngameHudHandling : MonoBehaviour
 
         // "NotificationTime" must hold a DateTime.ToBinary value written as an integer string; any
         // other text makes Convert.ToInt64 throw and Start stops here.
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
-        DateTime oldDate = DateTime.FromBinary(temp);
+        long notificationTime = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
+        DateTime oldDate = DateTime.FromBinary(notificationTime);
 
         DateTime newDate = DateTime.Now;
 
@@ -786,15 +786,15 @@ public class IngameHudHandling : MonoBehaviour
 
         strUnLocklevel = PlayerPrefs.GetString("UnlockedCheats");
 
-        string[] secondList = strUnLocklevel.Split(',');
+        string[] unlockedList = strUnLocklevel.Split(',');
         strUnLocklevel = null;
 
         // An unparsable entry makes TryParse set cheatStatus to 0, so the purchase prompt appears.
         // An index past the end of the list throws.
         int cheatStatus = 5;
 
-        int.TryParse(secondList[PlayerPrefs.GetInt("UnLockLevelNo", 1) - 1], out cheatStatus);
-        Debug.Log(secondList.Length);
+        int.TryParse(unlockedList[PlayerPrefs.GetInt("UnLockLevelNo", 1) - 1], out cheatStatus);
+        Debug.Log(unlockedList.Length);
 
         if (cheatStatus == 0)
         {
@@ -913,9 +913,9 @@ public class IngameHudHandling : MonoBehaviour
             }
             if (PlayerPrefs.GetInt("UnLockLevelNo") == 30 || PlayerPrefs.GetInt("UnLockLevelNo") == 38)
             {
-                string Temp = GetComponent<IngameHudHandling>().RightAns.FirstChild.ChildNodes
+                string emotions = GetComponent<IngameHudHandling>().RightAns.FirstChild.ChildNodes
 [PlayerPrefs.GetInt("UnLockLevelNo", 1) - 1].ChildNodes[0].InnerText.Replace("***", "<");
-                GetComponent<IngameHudHandling>().RightAnRef.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = Temp;
+                GetComponent<IngameHudHandling>().RightAnRef.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = emotions;
             }
 
             // Rewrites the purchase list with this level marked 1. Example: "0,0,1" on level 2
@@ -923,15 +923,15 @@ public class IngameHudHandling : MonoBehaviour
             // leaves it unmarked.
             strUnLocklevel = PlayerPrefs.GetString("UnlockedCheats");
 
-            string[] secondList = strUnLocklevel.Split(',');
+            string[] unlockedList = strUnLocklevel.Split(',');
             strUnLocklevel = null;
-            for (int i = 0; i < secondList.Length; i++)
+            for (int i = 0; i < unlockedList.Length; i++)
             {
                 if (i == PlayerPrefs.GetInt("UnLockLevelNo", 1) - 1)
                 {
-                    secondList[i] = "1";
+                    unlockedList[i] = "1";
                 }
-                strUnLocklevel = strUnLocklevel + secondList[i] + ",";
+                strUnLocklevel = strUnLocklevel + unlockedList[i] + ",";
 
             }
             strUnLocklevel = strUnLocklevel.TrimEnd(",".ToCharArray());
@@ -1313,8 +1313,8 @@ public class IngameHudHandling : MonoBehaviour
     {
         if (!focusStatus)
         {
-            long temp = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
-            DateTime oldDate = DateTime.FromBinary(temp);
+            long notificationTime = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
+            DateTime oldDate = DateTime.FromBinary(notificationTime);
 
             DateTime newDate = DateTime.Now;
 
@@ -1342,8 +1342,8 @@ public class IngameHudHandling : MonoBehaviour
         }
         else
         {
-            long temp = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
-            DateTime oldDate = DateTime.FromBinary(temp);
+            long notificationTime = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
+            DateTime oldDate = DateTime.FromBinary(notificationTime);
 
             DateTime newDate = DateTime.Now;
 
@@ -1369,8 +1369,8 @@ public class IngameHudHandling : MonoBehaviour
     /// </summary>
     private void OnApplicationQuit()
     {
-        long temp = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
-        DateTime oldDate = DateTime.FromBinary(temp);
+        long notificationTime = Convert.ToInt64(PlayerPrefs.GetString("NotificationTime"));
+        DateTime oldDate = DateTime.FromBinary(notificationTime);
 
         DateTime newDate = DateTime.Now;
 
