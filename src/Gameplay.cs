@@ -321,8 +321,8 @@ public class Gameplay : MonoBehaviour
                     DateTime now = System.DateTime.Now;
                     // Convert.ToInt64 throws if "InstallTime" is missing or not numeric. The value
                     // is read as DateTime binary form and used only for the log line.
-                    long installTime = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                     DateTime installDate = System.DateTime.FromBinary(installTime);
+                    long install = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                     DateTime installDate = System.DateTime.FromBinary(install);
                     difference =  now.Subtract(installDate);
                     Debug.Log("time find  " + difference.TotalMinutes);
 
@@ -537,8 +537,8 @@ public class Gameplay : MonoBehaviour
 
                     TimeSpan difference;
                     DateTime now = System.DateTime.Now;
-                    long installTime = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    DateTime installDate = System.DateTime.FromBinary(installTime);
+                    long install = System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    DateTime installDate = System.DateTime.FromBinary(install);
                     difference = now.Subtract(installDate);
                     Debug.Log("time find  " + difference.TotalMinutes);
 

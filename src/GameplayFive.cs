@@ -241,16 +241,16 @@ public class GameplayFive : MonoBehaviour
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
-                    TimeSpan interval;
+                    TimeSpan difference;
 
-                    DateTime nowTime = DateTime.Now;
+                    DateTime now = DateTime.Now;
                     // InstallTime holds a DateTime.ToBinary value as a string; FromBinary turns it
                     // back into a date. The elapsed minutes are only logged.
-                    long Savedtime = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    DateTime OldDate = DateTime.FromBinary(Savedtime);
+                    long install = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    DateTime installDate = DateTime.FromBinary(install);
 
-                    interval = nowTime.Subtract(OldDate);
-                    Debug.Log("time find  " + interval.TotalMinutes);
+                    difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
                     // The rate prompt shows on every batch ending until RateUsOnce is set to
                     // non-zero elsewhere.
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
@@ -302,14 +302,14 @@ public class GameplayFive : MonoBehaviour
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
-                    TimeSpan interval;
+                    TimeSpan difference;
 
-                    DateTime nowTime = DateTime.Now;
-                    long Savedtime = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    DateTime OldDate = DateTime.FromBinary(Savedtime);
+                    DateTime now = DateTime.Now;
+                    long install = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    DateTime installDate = DateTime.FromBinary(install);
 
-                    interval = nowTime.Subtract(OldDate);
-                    Debug.Log("time find  " + interval.TotalMinutes);
+                    difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
                         hudRef.transform.GetComponent<IngameHudHandling>().rateUsPanel.SetActive(true);
@@ -618,14 +618,14 @@ public class GameplayFive : MonoBehaviour
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
                     }
-                    TimeSpan interval;
+                    TimeSpan difference;
 
-                    DateTime nowTime = DateTime.Now;
-                    long Savedtime = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
-                    DateTime OldDate = DateTime.FromBinary(Savedtime);
+                    DateTime now = DateTime.Now;
+                    long install = Convert.ToInt64(PlayerPrefs.GetString("InstallTime"));
+                    DateTime installDate = DateTime.FromBinary(install);
 
-                    interval = nowTime.Subtract(OldDate);
-                    Debug.Log("time find  " + interval.TotalMinutes);
+                    difference = now.Subtract(installDate);
+                    Debug.Log("time find  " + difference.TotalMinutes);
                     if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                     {
                         hudRef.transform.GetComponent<IngameHudHandling>().rateUsPanel.SetActive(true);

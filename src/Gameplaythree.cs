@@ -541,8 +541,8 @@ public class Gameplaythree : MonoBehaviour {
 
                         // InstallTime must hold a DateTime written with ToBinary as a decimal
                         // string. Convert.ToInt64 throws if the key is missing or not a number.
-                        System.TimeSpan diff = (System.DateTime.Now).Subtract(System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"))));
-                        Debug.Log("time find  " + diff.TotalMinutes);
+                        System.TimeSpan difference = (System.DateTime.Now).Subtract(System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"))));
+                        Debug.Log("time find  " + difference.TotalMinutes);
 
                         if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                         {
@@ -699,8 +699,8 @@ public class Gameplaythree : MonoBehaviour {
                             AppodealWrapper.SharedWrapper.ShowInterstitial();
                         }
 
-                        System.TimeSpan diff = (System.DateTime.Now).Subtract(System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"))));
-                        Debug.Log("time find  " + diff.TotalMinutes);
+                        System.TimeSpan difference = (System.DateTime.Now).Subtract(System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"))));
+                        Debug.Log("time find  " + difference.TotalMinutes);
 
                         if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                         {
@@ -741,8 +741,8 @@ public class Gameplaythree : MonoBehaviour {
                             AppodealWrapper.SharedWrapper.ShowInterstitial();
                         }
 
-                        System.TimeSpan diff = (System.DateTime.Now).Subtract(System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"))));
-                        Debug.Log("time find  " + diff.TotalMinutes);
+                        System.TimeSpan difference = (System.DateTime.Now).Subtract(System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("InstallTime"))));
+                        Debug.Log("time find  " + difference.TotalMinutes);
 
                         if (PlayerPrefs.GetInt("RateUsOnce", 0) == 0)
                         {
