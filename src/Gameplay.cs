@@ -177,8 +177,8 @@ public class Gameplay : MonoBehaviour
                     // active, shakes are ignored.
                     if (isShakeActive && !hudRef.transform.GetComponent<IngameHudHandling>().isCheatActive)
                     {
-                        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-                        _sndPrefab.name = "BreakingGlass";
+                        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+                        sound.name = "BreakingGlass";
                         transform.GetChild(0).GetComponent<Image>().sprite = breakGlassRef;
                         hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.SetActive(true);
                         // The explanation text is row UnLockLevelNo - 1 of the RightAns XML. It is
@@ -263,8 +263,8 @@ public class Gameplay : MonoBehaviour
                     hudRef.SetActive(false);
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-                    _sndPrefab.name = "LevelCompletion";
+                    GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+                    sound.name = "LevelCompletion";
                     // An interstitial is shown only when "adsremoved" is still 0, its default.
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
@@ -310,8 +310,8 @@ public class Gameplay : MonoBehaviour
                     hudRef.SetActive(false);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
-                    GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-                    _sndPrefab.name = "LevelCompletion";
+                    GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {                     
                             AppodealWrapper.SharedWrapper.ShowInterstitial();                        
@@ -525,8 +525,8 @@ public class Gameplay : MonoBehaviour
                     hudRef.SetActive(false);
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
-                    GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-                    _sndPrefab.name = "LevelCompletion";
+                    GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
 
@@ -732,8 +732,8 @@ public class Gameplay : MonoBehaviour
 
     public void LevelWrongAns()
     {
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "LooseLife";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "LooseLife";
 
         // A wrong answer takes 10 seconds off the clock.
         hudRef.transform.GetComponent<IngameHudHandling>().CounterTime -= 10f;
@@ -767,8 +767,8 @@ public class Gameplay : MonoBehaviour
         {          
                 AppodealWrapper.SharedWrapper.ShowInterstitial();           
         }
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "LevelFail";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "LevelFail";
     }
     public void OnWrongAnswer()
     {
@@ -784,8 +784,8 @@ public class Gameplay : MonoBehaviour
         transform.GetChild(5).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
 
     }
 
@@ -799,8 +799,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
 
     }
 
@@ -814,8 +814,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
 
     }
 
@@ -863,8 +863,8 @@ public class Gameplay : MonoBehaviour
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
 
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -896,8 +896,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
 
     public void Level7RightAnswer()
@@ -910,8 +910,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
 
     public void Level8RightAnswer()
@@ -926,8 +926,8 @@ public class Gameplay : MonoBehaviour
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
 
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -985,8 +985,8 @@ public class Gameplay : MonoBehaviour
                     // The gap watchdog is stopped so a pause after solving is not charged as a
                     // miss.
                     CancelInvoke("Level9TimerTap");
-                    GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-                    _sndPrefab.name = "CorrectAnswer";
+                    GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+                    sound.name = "CorrectAnswer";
             
         }
     }
@@ -1017,8 +1017,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
     public void Level11RightAnswer()
     {
@@ -1031,8 +1031,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
     public void Level12RightAnswer()
     {
@@ -1074,8 +1074,8 @@ public class Gameplay : MonoBehaviour
             isNextLevelActive = true;
             transform.parent.parent.GetChild(0).GetComponent<Button>().enabled = true;
 
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1096,8 +1096,8 @@ public class Gameplay : MonoBehaviour
         transform.GetChild(6).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
 
     }
 
@@ -1117,8 +1117,8 @@ public class Gameplay : MonoBehaviour
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
 
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1139,8 +1139,8 @@ public class Gameplay : MonoBehaviour
                       transform.GetChild(8).gameObject.SetActive(true);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1216,8 +1216,8 @@ public class Gameplay : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
 
     }
 
@@ -1249,8 +1249,8 @@ public class Gameplay : MonoBehaviour
         isNextLevelActive = true;
         isTapBtnOne = false;
         isTapBtnTwo = false;
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
 
     }
     
@@ -1294,8 +1294,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
     public void Level20RightAns()
     {
@@ -1309,8 +1309,8 @@ public class Gameplay : MonoBehaviour
             transform.GetChild(6).gameObject.SetActive(true);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1341,8 +1341,8 @@ public class Gameplay : MonoBehaviour
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
             isLevel21Start = true;
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1361,8 +1361,8 @@ public class Gameplay : MonoBehaviour
             transform.GetChild(2).gameObject.SetActive(true);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1378,8 +1378,8 @@ public class Gameplay : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
 
     public void Level24RightAnswer()
@@ -1393,8 +1393,8 @@ public class Gameplay : MonoBehaviour
         transform.GetChild(2).gameObject.transform.position = Level24DragObj.transform.position;
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
 
     public void KeyDrag()
@@ -1423,8 +1423,8 @@ public class Gameplay : MonoBehaviour
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-            _sndPrefab.name = "CorrectAnswer";
+            GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1448,8 +1448,8 @@ public class Gameplay : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel26Started = false;
-        GameObject _sndPrefab = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
-        _sndPrefab.name = "CorrectAnswer";
+        GameObject sound = (GameObject)Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity);
+        sound.name = "CorrectAnswer";
     }
 
     public void Level26OnDrag()

@@ -234,8 +234,8 @@ public class GameplayFive : MonoBehaviour
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
 
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    clone.name = "LevelCompletion";
+                    GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    sound.name = "LevelCompletion";
                     isLevel88Done = false;
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
@@ -296,8 +296,8 @@ public class GameplayFive : MonoBehaviour
                     hudRef.SetActive(false);
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
                         hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    clone.name = "LevelCompletion";
+                    GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
@@ -612,8 +612,8 @@ public class GameplayFive : MonoBehaviour
                     Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
 
                     hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause();
-                    GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-                    clone.name = "LevelCompletion";
+                    GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+                    sound.name = "LevelCompletion";
                     if (PlayerPrefs.GetInt("adsremoved", 0) == 0)
                     {
                         AppodealWrapper.SharedWrapper.ShowInterstitial();
@@ -830,8 +830,8 @@ public class GameplayFive : MonoBehaviour
     public void LevelWrongAns()
     {
 
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "LooseLife";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "LooseLife";
 
         hudRef.transform.GetComponent<IngameHudHandling>().CounterTime -= 10;
 
@@ -867,8 +867,8 @@ public class GameplayFive : MonoBehaviour
         {
             AppodealWrapper.SharedWrapper.ShowInterstitial();
         }
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "LevelFail";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "LevelFail";
 
     }
 
@@ -898,8 +898,8 @@ public class GameplayFive : MonoBehaviour
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
 
-            GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            clone.name = "CorrectAnswer";
+            GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -916,8 +916,8 @@ public class GameplayFive : MonoBehaviour
         transform.GetChild(5).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level88tapAllTxtDown()
@@ -959,8 +959,8 @@ public class GameplayFive : MonoBehaviour
         transform.GetChild(5).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level89RightAns()
@@ -973,8 +973,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel89Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     /// <summary>
@@ -995,8 +995,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level90DragObj()
@@ -1013,8 +1013,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level92RightAns()
@@ -1026,8 +1026,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     /// <summary>
@@ -1050,8 +1050,8 @@ public class GameplayFive : MonoBehaviour
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            clone.name = "CorrectAnswer";
+            GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1083,8 +1083,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level95RightAns()
@@ -1096,8 +1096,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     /// <summary>
@@ -1136,8 +1136,8 @@ public class GameplayFive : MonoBehaviour
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
             isLevel90Started = false;
-            GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            clone.name = "CorrectAnswer";
+            GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1155,8 +1155,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     /// <summary>
@@ -1217,9 +1217,9 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as
         GameObject;
-        clone.name = "CorrectAnswer";
+        sound.name = "CorrectAnswer";
     }
 
     public void Level99RightAns()
@@ -1231,8 +1231,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level100RightAns()
@@ -1244,8 +1244,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level101RightAns()
@@ -1257,8 +1257,8 @@ public class GameplayFive : MonoBehaviour
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         isLevel90Started = false;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     /// <summary>
@@ -1307,8 +1307,8 @@ public class GameplayFive : MonoBehaviour
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            clone.name = "CorrectAnswer";
+            GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -1324,8 +1324,8 @@ public class GameplayFive : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level104RightAns()
@@ -1338,8 +1338,8 @@ public class GameplayFive : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level105RightAns()
@@ -1350,8 +1350,8 @@ public class GameplayFive : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 
     public void Level106RightAns()
@@ -1362,7 +1362,7 @@ public class GameplayFive : MonoBehaviour
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-        GameObject clone = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        clone.name = "CorrectAnswer";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "CorrectAnswer";
     }
 }

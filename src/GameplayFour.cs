@@ -199,8 +199,8 @@ public class GameplayFour : MonoBehaviour {
 					hudRef.SetActive(false);
 					Destroy(hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
 					hudRef.transform.GetComponent<IngameHudHandling>().OnSoundPause ();
-					GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-					go.name = "LevelCompletion";
+					GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+					sound.name = "LevelCompletion";
 					if (PlayerPrefs.GetInt ("adsremoved", 0) == 0) {
 						AppodealWrapper.SharedWrapper.ShowInterstitial ();
 					}
@@ -249,8 +249,8 @@ public class GameplayFour : MonoBehaviour {
 					hudRef.SetActive (false);
 					Destroy (hudRef.transform.GetComponent<IngameHudHandling> ().LevelParentRef.transform.GetChild (0).gameObject);
 					hudRef.transform.GetComponent<IngameHudHandling> ().OnSoundPause ();
-					GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-					go.name = "LevelCompletion";
+					GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+					sound.name = "LevelCompletion";
 					if (PlayerPrefs.GetInt ("adsremoved", 0) == 0) {
 						AppodealWrapper.SharedWrapper.ShowInterstitial ();
 					}
@@ -468,8 +468,8 @@ public class GameplayFour : MonoBehaviour {
 					hudRef.SetActive (false);
 					Destroy (hudRef.transform.GetComponent<IngameHudHandling> ().LevelParentRef.transform.GetChild (0).gameObject);
 					hudRef.transform.GetComponent<IngameHudHandling> ().OnSoundPause ();
-					GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-					go.name = "LevelCompletion";
+					GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+					sound.name = "LevelCompletion";
 					if (PlayerPrefs.GetInt ("adsremoved", 0) == 0) {
 						AppodealWrapper.SharedWrapper.ShowInterstitial ();
 					}
@@ -563,8 +563,8 @@ public class GameplayFour : MonoBehaviour {
 					hudRef.SetActive (false);
 					Destroy (hudRef.transform.GetComponent<IngameHudHandling> ().LevelParentRef.transform.GetChild (0).gameObject);
 					hudRef.transform.GetComponent<IngameHudHandling> ().OnSoundPause ();
-					GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-					go.name = "LevelCompletion";
+					GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+					sound.name = "LevelCompletion";
 					if (PlayerPrefs.GetInt ("adsremoved", 0) == 0) {
 						AppodealWrapper.SharedWrapper.ShowInterstitial ();
 					}
@@ -595,8 +595,8 @@ public class GameplayFour : MonoBehaviour {
 	/// </summary>
 	public void LevelWrongAns()
     {
-        GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-        go.name = "LooseLife";
+        GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+        sound.name = "LooseLife";
         hudRef.transform.GetComponent<IngameHudHandling>().CounterTime -= 10f;
         // The life count is read fresh from PlayerPrefs, so the initial value 5 is never used
         // here.
@@ -648,8 +648,8 @@ public class GameplayFour : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("adsremoved", 0) == 0) {
 			AppodealWrapper.SharedWrapper.ShowInterstitial ();
 		}
-		GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "LevelFail";
+		GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "LevelFail";
 	}
 	public void OnWrongAnswer()
 	{
@@ -672,8 +672,8 @@ public class GameplayFour : MonoBehaviour {
         transform.GetChild(3).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -757,8 +757,8 @@ public class GameplayFour : MonoBehaviour {
         transform.GetChild(6).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -788,8 +788,8 @@ public class GameplayFour : MonoBehaviour {
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            go.name = "CorrectAnswer";
+            GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
         }
         else
         {
@@ -807,8 +807,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	public void Level69OnDrag1()
 	{
@@ -837,8 +837,8 @@ public class GameplayFour : MonoBehaviour {
             PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-            GameObject go = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-            go.name = "CorrectAnswer";
+            GameObject sound = Instantiate(Resources.Load("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+            sound.name = "CorrectAnswer";
 		}
 		else
 		{
@@ -906,8 +906,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -942,8 +942,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -957,8 +957,8 @@ public class GameplayFour : MonoBehaviour {
         transform.GetChild(7).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -991,8 +991,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -1005,8 +1005,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	/// <summary>
 	/// A piece is destroyed once it is dragged within 100 units of the cached bin. The sixth one
@@ -1035,8 +1035,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	/// <summary>
 	/// The button's numeric value is stored for Update to check on the next frame.
@@ -1070,8 +1070,8 @@ public class GameplayFour : MonoBehaviour {
         isTapBtnOne = false;
 		isTapBtnTwo = false;
 		isTapBtnThree = false;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 
 	}
 	/// <summary>
@@ -1119,8 +1119,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -1175,8 +1175,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -1192,8 +1192,8 @@ public class GameplayFour : MonoBehaviour {
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
 		isLevel81Started = false;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	public void Level81OnDrag()
 	{
@@ -1212,8 +1212,8 @@ public class GameplayFour : MonoBehaviour {
         transform.GetChild(2).gameObject.SetActive(true);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -1229,8 +1229,8 @@ public class GameplayFour : MonoBehaviour {
             PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
             hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
             isNextLevelActive = true;
-			GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-			go.name = "CorrectAnswer";
+			GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+			sound.name = "CorrectAnswer";
 		} else {
 			LevelWrongAns ();
 			isSunTap = false;
@@ -1264,8 +1264,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat ("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 
@@ -1279,8 +1279,8 @@ public class GameplayFour : MonoBehaviour {
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
         transform.parent.parent.GetChild(0).GetComponent<Button>().enabled = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	/// <summary>
 	/// The H variant locks the piece to its current height and follows the pointer only
@@ -1307,8 +1307,8 @@ public class GameplayFour : MonoBehaviour {
         PlayerPrefs.SetFloat("IqTimer", hudRef.transform.GetComponent<IngameHudHandling>().CounterTime);
         hudRef.transform.GetComponent<IngameHudHandling>().isIQpause = false;
         isNextLevelActive = true;
-		GameObject go = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
-		go.name = "CorrectAnswer";
+		GameObject sound = Instantiate (Resources.Load ("SoundPrefab"), Vector3.zero, Quaternion.identity) as GameObject;
+		sound.name = "CorrectAnswer";
 	}
 	#endregion
 }
