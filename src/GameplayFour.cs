@@ -624,14 +624,14 @@ public class GameplayFour : MonoBehaviour {
 		// The new level is created before the old one is destroyed. The old one is still child 0
 		// of the level parent, and Destroy takes effect at the end of the frame, so the new level,
 		// added last, survives.
-		GameObject LevelInstantiate = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
-		LevelInstantiate.transform.name = PlayerPrefs.GetInt ("UnLockLevelNo", 1).ToString ();
-		LevelInstantiate.transform.parent = hudRef.transform.GetComponent<IngameHudHandling> ().LevelParentRef.transform;
-		LevelInstantiate.transform.localPosition = Vector3.zero;
-        LevelInstantiate.transform.localScale = new Vector3(1f,1f,1f);
+		GameObject nextLevel = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
+		nextLevel.transform.name = PlayerPrefs.GetInt ("UnLockLevelNo", 1).ToString ();
+		nextLevel.transform.parent = hudRef.transform.GetComponent<IngameHudHandling> ().LevelParentRef.transform;
+		nextLevel.transform.localPosition = Vector3.zero;
+        nextLevel.transform.localScale = new Vector3(1f,1f,1f);
         // Zero offsets stretch the level to fill its parent RectTransform.
-        LevelInstantiate.transform.GetComponent<RectTransform>().offsetMax = new Vector2(0f,0f);
-		LevelInstantiate.transform.GetComponent<RectTransform> ().offsetMin = new Vector2 (0f, 0f); 
+        nextLevel.transform.GetComponent<RectTransform>().offsetMax = new Vector2(0f,0f);
+		nextLevel.transform.GetComponent<RectTransform> ().offsetMin = new Vector2 (0f, 0f); 
 		Destroy (hudRef.transform.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild (0).gameObject);
         hudRef.transform.GetComponent<IngameHudHandling>().RightAnRef.SetActive(false);
 		isNextLevelActive = false;

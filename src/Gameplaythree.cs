@@ -794,14 +794,14 @@ public class Gameplaythree : MonoBehaviour {
     /// </summary>
     public void CompleteLevelAns()
     {
-        GameObject loadLevel = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
-        loadLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
-        loadLevel.transform.parent = hudRef.GetComponent<IngameHudHandling>().LevelParentRef.transform;
-        loadLevel.transform.localPosition = Vector3.zero;
-        loadLevel.transform.localScale = new Vector3(1f, 1f, 1f);
+        GameObject nextLevel = Instantiate(Resources.Load("Levels/" + PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString()), Vector3.zero, Quaternion.identity) as GameObject;
+        nextLevel.transform.name = PlayerPrefs.GetInt("UnLockLevelNo", 1).ToString();
+        nextLevel.transform.parent = hudRef.GetComponent<IngameHudHandling>().LevelParentRef.transform;
+        nextLevel.transform.localPosition = Vector3.zero;
+        nextLevel.transform.localScale = new Vector3(1f, 1f, 1f);
         // Zeroing both offsets stretches the level's RectTransform to fill LevelParentRef.
-        loadLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
-        loadLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
+        nextLevel.transform.GetComponent<RectTransform>().offsetMax = Vector2.zero;
+        nextLevel.transform.GetComponent<RectTransform>().offsetMin = Vector2.zero;
         Destroy(hudRef.GetComponent<IngameHudHandling>().LevelParentRef.transform.GetChild(0).gameObject);
         hudRef.GetComponent<IngameHudHandling>().RightAnRef.SetActive(false);
 
