@@ -397,7 +397,7 @@ public class Gameplay : MonoBehaviour
                     }
                     
                 }
-                // islv12Done makes the delayed solve scheduled only once.
+                // islv12Done lets the delayed solve be scheduled only once.
                 if (ropCount >= 3 && !islv12Done)
                 {
                     islv12Done = true;
@@ -572,9 +572,9 @@ public class Gameplay : MonoBehaviour
             case "10":
                 if (!isLevel21Start)
                 {
-                    // lightTimer is in seconds. Level21Minutes holds whole minutes and Level21Seconds
-                    // the whole seconds within the current minute. For example, 61.4 gives 1 and
-                    // 1.
+                    // lightTimer is in seconds. Level21Minutes holds whole minutes and
+                    // Level21Seconds the whole seconds within the current minute. For example, 61.4
+                    // gives 1 and 1.
                     Level21Minutes = Mathf.FloorToInt(lightTimer / 60f);
                     Level21Seconds = Mathf.FloorToInt(lightTimer - Level21Minutes * 60);
                     lightTimer += Time.deltaTime;
